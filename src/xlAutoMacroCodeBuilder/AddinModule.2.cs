@@ -11,6 +11,7 @@ namespace xlAutoMacroCodeBuilder
     using xlAutoMacroCodeBuilder.Properties;
     using Vbide = Microsoft.Vbe.Interop;
     using Excel = Microsoft.Office.Interop.Excel;
+    using MultiLang = rbnAutoMacro.MultiLang;
     using System.Diagnostics;
     using System.Linq;
 

@@ -14,6 +14,7 @@ namespace xlAutoMacroCodeBuilder
     using Microsoft.Vbe.Interop;
     using Microsoft.Win32;
     using Excel = Microsoft.Office.Interop.Excel;
+    using MultiLang = rbnAutoMacro.MultiLang;
 
     public partial class AddinModule : ADXAddinModule
     {

@@ -7,6 +7,7 @@ using Microsoft.Vbe.Interop;
 using System.Resources;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
+using MultiLang = rbnAutoMacro.MultiLang;
 
 namespace xlAutoMacroCodeBuilder
 {

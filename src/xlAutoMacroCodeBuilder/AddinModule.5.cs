@@ -12,6 +12,7 @@ using rbnAutoMacro.Utils;
 using rbnAutoMacro.Forms;
 
 using Microsoft.Vbe.Interop;
+using MultiLang = rbnAutoMacro.MultiLang;
 
 namespace xlAutoMacroCodeBuilder
 {

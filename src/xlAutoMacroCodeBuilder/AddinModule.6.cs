@@ -7,8 +7,8 @@ using AddinExpress.MSO;
 
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
+using MultiLang = rbnAutoMacro.MultiLang;
 
-using xlAutoMacroCodeBuilder.Controller;
 
 namespace xlAutoMacroCodeBuilder
 {

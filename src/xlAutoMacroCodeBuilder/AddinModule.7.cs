@@ -9,6 +9,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using rbnAutoMacro.Forms;
 using rbnAutoMacro.Utils;
 using xlAutoMacroCodeBuilder.Properties;
+using MultiLang = rbnAutoMacro.MultiLang;
 
 namespace xlAutoMacroCodeBuilder {
    
@@ -39,7 +40,7 @@ namespace xlAutoMacroCodeBuilder {
                     eAct == Enum_Actions_Cell.RowInsert || eAct == Enum_Actions_Cell.RowDelete || eAct == Enum_Actions_Cell.RowHide || eAct == Enum_Actions_Cell.RowUnhide ||
                     eAct == Enum_Actions_Cell.ColumnInsert || eAct == Enum_Actions_Cell.ColumnDelete || eAct == Enum_Actions_Cell.ColumnHide || eAct == Enum_Actions_Cell.ColumnUnhide)
                 {
-                    if (eCrt == Enum_Criteria_Item_Cell.AllCells || eCrt == Enum_Criteria_Item_Cell.Odd || eCrt == Enum_Criteria_Item_Cell.Even ||
+                    if (nCriteriaIndex == -1 || eCrt == Enum_Criteria_Item_Cell.Odd || eCrt == Enum_Criteria_Item_Cell.Even ||
                         eCrt == Enum_Criteria_Item_Cell.Hidden || eCrt == Enum_Criteria_Item_Cell.Visible || eCrt == Enum_Criteria_Item_Cell.Comment ||
                         eCrt == Enum_Criteria_Item_Cell.Number || eCrt == Enum_Criteria_Item_Cell.Date || eCrt == Enum_Criteria_Item_Cell.Text ||
                         eCrt == Enum_Criteria_Item_Cell.Errors || eCrt == Enum_Criteria_Item_Cell.Dups || eCrt == Enum_Criteria_Item_Cell.PositiveNumber ||
@@ -259,13 +260,13 @@ namespace xlAutoMacroCodeBuilder {
                     dlgLoop.EnableCriteria = true;
                     if (strAry.Length > 3 && strAry[3] == "defined")
                     {
-                        // "defined" fixes the criteria to AllCells and locks the criteria control.
-                        dlgLoop.IndexOfCriteria = (int)Enum_Criteria_Item_Cell.AllCells;
+                        // "defined" fixes the criteria to none (every item) and locks the criteria control.
+                        dlgLoop.IndexOfCriteria = -1;
                         dlgLoop.EnableCriteria = false;
                     }
                     else if (strAry.Length > 3 && strAry[3] == "selectonce")
                     {
-                        dlgLoop.IndexOfCriteria = (int)Enum_Criteria_Item_Cell.AllCells;
+                        dlgLoop.IndexOfCriteria = (int)Enum_Criteria_Item_Sheet.SheetByName;
                         dlgLoop.ValueOfCriteria = strValue;
                         dlgLoop.EnableCriteria = true;
                     }

@@ -6,6 +6,7 @@ using xlAutoMacroCodeBuilder.Utils;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml;
+using MultiLang = rbnAutoMacro.MultiLang;
 
 namespace xlAutoMacroCodeBuilder
 {

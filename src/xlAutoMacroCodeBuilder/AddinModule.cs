@@ -14,6 +14,7 @@ using LogicNP.CryptoLicensing;
 using rbnAutoMacro.Forms;
 using xlAutoMacroCodeBuilder.Utils;
 using xlAutoMacroCodeBuilder.Forms;
+using MultiLang = rbnAutoMacro.MultiLang;
 
 namespace xlAutoMacroCodeBuilder
 {

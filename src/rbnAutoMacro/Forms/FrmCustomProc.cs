@@ -550,7 +550,7 @@ namespace rbnAutoMacro.Forms
             {
                 connect.ShowLoopBuilder(this.Location);
             }
-            else if (FormType == Enum_Form_Type.FrmCopyPaste)
+            else if (FormType == Enum_Form_Type.FrmCopyPasteBuilder)
             {
                 connect.ShowCopyPasteBuilder(CopyOrCut, CopyLocation_Workbook, CopyLocation_Worksheet,
                     CopyLocation_Range, PasteLocation_Workbook, PasteLocation_Worksheet,

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using rbnAutoMacro.Office;
 using rbnAutoMacro.UserCtrl;
 using rbnAutoMacro.Utils;
 using xlAutoMacroCodeBuilder;
@@ -447,7 +446,7 @@ namespace rbnAutoMacro.Forms
                         bIsDeleteAction = true;
                     }
                 }
-                else if (cbxLoops.SelectedIndex == (int) Enum_Loops.NamedRanges && (loopAction1.ActIndex == (int) Enum_Actions_Workbook.Delete || loopAction1.ActIndex == (int) Enum_Actions_Workbook.Close))
+                else if (cbxLoops.SelectedIndex == (int) Enum_Loops.NamedRanges && (loopAction1.ActIndex == (int) Enum_Actions_NamedRanges.Delete || loopAction1.ActIndex == (int) Enum_Actions_NamedRanges.DeleteError))
                 {
                         bIsDeleteAction = true;
                 }
@@ -465,7 +464,7 @@ namespace rbnAutoMacro.Forms
                 }
                 else if (cbxLoops.SelectedIndex == (int) Enum_Loops.NamedRanges)
                 {
-                    if (loopAction2.ActIndex == (int) Enum_Actions_Workbook.Delete || loopAction2.ActIndex == (int) Enum_Actions_Workbook.Close)
+                    if (loopAction2.ActIndex == (int) Enum_Actions_NamedRanges.Delete || loopAction2.ActIndex == (int) Enum_Actions_NamedRanges.DeleteError)
                     {
                         bIsDeleteAction = true;
                     }
@@ -841,7 +840,6 @@ namespace rbnAutoMacro.Forms
                     strCode = StringUtils.AddCode(strCode, $"{rng}.ClearContents", ns, 1);
                     break;
                 case Enum_Actions_Cell.CopyPaste:// -- Copy and Paste
-                case Enum_Actions_Cell.CutPaste:// -- Cut and Paste
                     // Copy and Cut both paste into the range named by ActValue on sheet ActSheet,
                     // held in rngStart. That variable must be declared elsewhere in the generated
                     // code.

@@ -1,6 +1,5 @@
 namespace rbnAutoMacro.Forms {
     using Microsoft.Office.Interop.Excel;
-    using rbnAutoMacro.General;
     using rbnAutoMacro.UserCtrl;
     using rbnAutoMacro.Utils;
     using System.Runtime.Versioning;

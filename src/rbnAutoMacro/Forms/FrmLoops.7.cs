@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using This2 = rbnAutoMacro.ThisAddIn;
-using rbnAutoMacro.Logging;
 using rbnAutoMacro.Utils;
 using rbnAutoMacro.UserCtrl;
 
@@ -11,11 +9,6 @@ namespace rbnAutoMacro.Forms
 {
     public partial class FrmLoops : Form
     {
-        /// <summary>
-        /// Private Delegates
-        /// </summary>
-        delegate void DelegateAddCodeForAction();
-
         /// <summary>
         /// This rebuilds the whole VBA listing from the form's controls and writes it to
         /// txtLoopCode. One case per Enum_Loops value emits declarations, then the loop header,

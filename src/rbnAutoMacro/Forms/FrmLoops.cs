@@ -587,13 +587,6 @@ namespace rbnAutoMacro.Forms
             // Every other message passes on unchanged.
             return false;
         }
-        private static class NativeMethods
-        {
-            [DllImport("user32.dll", CharSet = CharSet.Auto)]
-            public static extern bool ReleaseCapture();
-            [DllImport("user32.dll", CharSet = CharSet.Auto)]
-            public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
-        }
 
         #endregion Main
 

@@ -317,7 +317,7 @@ namespace rbnAutoMacro.UserCtrl
 		{
 			_type = type;
 			this.Visible = false;
-			if (_type == Utils.Enum_FileDialogBox_Type.Open) {
+			if (_type == Utils.Enum_FileDialogBox_Type.OpenFiles) {
 				this.pnlFolder.Visible = false;
 				this.pnlSave.Visible = false;
 				this.pnlFile.Visible = true;
@@ -334,7 +334,7 @@ namespace rbnAutoMacro.UserCtrl
 		public void SetButtonName(string buttonname)
 		{
 			_buttonName = buttonname;
-			if (_type == Utils.Enum_FileDialogBox_Type.Open) {
+			if (_type == Utils.Enum_FileDialogBox_Type.OpenFiles) {
 				this.lblOk1.Text = MultiLang.ml.ml_string(417, "&Open");
 			} else if (_type == Utils.Enum_FileDialogBox_Type.SaveAs) {
 				if (buttonname == "") {

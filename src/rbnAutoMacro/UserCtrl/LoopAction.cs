@@ -699,7 +699,7 @@ namespace rbnAutoMacro.UserCtrl
                 this.tblMain.ColumnStyles[2].SizeType = SizeType.Percent;
                 this.tblMain.ColumnStyles[2].Width = 60;
             }
-            else if (loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.ResizePicture)
+            else if (loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.Scale)
             {
                 this.lblValue.Text = MultiLang.ml.ml_string(899, "Scale");
                 this.txtValue.Text = "1.75";
@@ -730,9 +730,9 @@ namespace rbnAutoMacro.UserCtrl
                     if (this.cbxByWhich.Items.Count > 0)
                         this.cbxByWhich.SelectedIndex = 0;
             }
-            else if (this.LoopType == Enum_Loops.Cells && (Enum_Actions_Cell)idx == Enum_Actions_Cell.Copy
-                || this.LoopType == Enum_Loops.Rows && (Enum_Actions_Row)idx == Enum_Actions_Row.Copy
-                || this.LoopType == Enum_Loops.Columns && (Enum_Actions_Column)idx == Enum_Actions_Column.Copy)
+            else if (this.LoopType == Enum_Loops.Cells && (Enum_Actions_Cell)idx == Enum_Actions_Cell.CopyPaste
+                || this.LoopType == Enum_Loops.Rows && (Enum_Actions_Row)idx == Enum_Actions_Row.CopyPaste
+                || this.LoopType == Enum_Loops.Columns && (Enum_Actions_Column)idx == Enum_Actions_Column.CopyPaste)
             {
                 // The start range is pre-filled from the current Excel selection only when no
                 // range is held and the selection is a range.
@@ -817,17 +817,17 @@ namespace rbnAutoMacro.UserCtrl
                     this.txtRowOffset.Text = "";
                     this.txtColOffset.Text = "";
                 }
-                else if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.CallMacro ||
-                        loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.CallMacro ||
-                        loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.CallMacro ||
-                        loopType == Enum_Loops.Sheets && idx == (int)Enum_Actions_Sheet.CallMacro ||
-                        loopType == Enum_Loops.Workbooks && idx == (int)Enum_Actions_Workbook.CallMacro ||
-                        loopType == Enum_Loops.PivotTables && idx == (int)Enum_Actions_PivotTable.CallMacro ||
-                        loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.CallMacro ||
+                else if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.RunMacro ||
+                        loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.RunMacro ||
+                        loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.RunMacro ||
+                        loopType == Enum_Loops.Sheets && idx == (int)Enum_Actions_Sheet.RunMacro ||
+                        loopType == Enum_Loops.Workbooks && idx == (int)Enum_Actions_Workbook.RunMacro ||
+                        loopType == Enum_Loops.PivotTables && idx == (int)Enum_Actions_PivotTable.RunMacro ||
+                        loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.RunMacro ||
                         loopType == Enum_Loops.Charts && idx == (int)Enum_Actions_Chart.CallMacro ||
                         loopType == Enum_Loops.Tables && idx == (int)Enum_Actions_Table.CallMacro ||
-                        loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.CallMacro ||
-                        loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.CallMacro)
+                        loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.RunMacro ||
+                        loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.RunMacro)
                 {
                     // LoadSubsAndFuncs calls into connect without a null check. SetConnect must
                     // have run before a CallMacro action is laid out.
@@ -835,9 +835,9 @@ namespace rbnAutoMacro.UserCtrl
                     this.tblMain.ColumnStyles[CI_SubFunc].Width = 60;
                     this.LoadSubsAndFuncs();
                 }
-                else if ((loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Color) ||
-                        (loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.Color) ||
-                        (loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.Color))
+                else if ((loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Highlight) ||
+                        (loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.Highlight) ||
+                        (loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.Highlight))
                 {
                     this.tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
                     this.tblMain.ColumnStyles[CI_Color].Width = 60;
@@ -848,7 +848,7 @@ namespace rbnAutoMacro.UserCtrl
                     this.tblMain.ColumnStyles[CI_Style].SizeType = SizeType.Percent;
                     this.tblMain.ColumnStyles[CI_Style].Width = 60;
                 }
-                else if (loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.ResizePicture)
+                else if (loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.Scale)
                 {
                     this.tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
                     this.tblMain.ColumnStyles[CI_Value].Width = 35;
@@ -943,9 +943,9 @@ namespace rbnAutoMacro.UserCtrl
         private void TxtControl_TextChanged(object sender, EventArgs e)
         {
             int index = this.cbxActions.SelectedIndex;
-            if (this._loopType == Enum_Loops.Cells && index == (int)Enum_Actions_Cell.Copy
-                || this._loopType == Enum_Loops.Rows && index == (int)Enum_Actions_Row.Copy
-                || this._loopType == Enum_Loops.Columns && index == (int)Enum_Actions_Column.Copy)
+            if (this._loopType == Enum_Loops.Cells && index == (int)Enum_Actions_Cell.CopyPaste
+                || this._loopType == Enum_Loops.Rows && index == (int)Enum_Actions_Row.CopyPaste
+                || this._loopType == Enum_Loops.Columns && index == (int)Enum_Actions_Column.CopyPaste)
             {
                 this.CheckRange();
             }

@@ -1,4 +1,3 @@
-using GetHelp.Utils;
 using System;
 
 namespace rbnAutoMacro.Utils

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+using LogicNP.CryptoLicensing;
+using rbnAutoMacro.Utils;
+using rbnAutoMacro.Forms;
+using xlAutoMacroCodeBuilder;
+using stdole;
+
+namespace rbnAutoMacro.UserCtrl
+{
+    public partial class ColorPicker : System.Windows.Forms.UserControl
+    {
+        public Color Color { get; set; }
+        public event EventHandler ColorChanged;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+using LogicNP.CryptoLicensing;
+using rbnAutoMacro.Utils;
+using rbnAutoMacro.Forms;
+using xlAutoMacroCodeBuilder;
+using stdole;
+
+namespace rbnAutoMacro.Utils
+{
+    public class CountDownTimer
+    {
+        public int StepMs { get; set; }
+        public TimeSpan TimeLeft { get; }
+        public event Action TimeChanged;
+        public void SetTime(int minutes, int seconds) { }
+        public void Start() { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace xlAutoMacroCodeBuilder
+{
+    partial class AddinModule
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

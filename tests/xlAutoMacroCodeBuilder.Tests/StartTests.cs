@@ -1,0 +1,8 @@
+using Xunit;
+
+namespace xlAutoMacroCodeBuilder.Tests
+{
+    public class StartTests
+    {
+    }
+}
