@@ -165,7 +165,7 @@ namespace rbnAutoMacro.Forms
                     pnlLoopNumber.Visible = false;
 
                     // For named ranges, cbxSheet holds the named-range scopes instead of sheet
-                    // names. InsertAsMacro reads its index 1 to 3 as sheet-level, workbook-level
+                    // names. InsertAsMacro reads its index 0 to 2 as sheet-level, workbook-level
                     // or all.
                     LoadSheetLevels();
 
@@ -748,18 +748,18 @@ namespace rbnAutoMacro.Forms
                 }
                 else if (cbxLoops.SelectedIndex == (int)Enum_Loops.NamedRanges)
                 {
-                    // Scope index 0, or any other value, leaves criterion 1 as it was.
+                    // The scope index follows Enum_NamedRange_Level: sheet, workbook, all.
                     switch (cbxSheet.SelectedIndex)
                     {
-                        case 1:
+                        case 0:
                             sCriteria1 = MultiLang.ml.ml_string(864, "Sheet-Level Named Ranges");
                             sCriteria1_En = "Sheet-Level Named Ranges";
                             break;
-                        case 2:
+                        case 1:
                             sCriteria1 = MultiLang.ml.ml_string(863, "Workbook-Level Named Ranges");
                             sCriteria1_En = "Workbook-Level Named Ranges";
                             break;
-                        case 3:
+                        case 2:
                             sCriteria1 = MultiLang.ml.ml_string(843, "All Named Ranges");
                             sCriteria1_En = "All Named Ranges";
                             break;

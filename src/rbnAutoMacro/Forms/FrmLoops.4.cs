@@ -357,7 +357,7 @@ namespace rbnAutoMacro.Forms
                 case Utils.Enum_Actions_ExternalLinks.FindAndReplace:
                     // VBA Replace changes every occurrence of the find text in the link path, so
                     // find "Old" and replace "New" turn C:\Old\a.xlsx into C:\New\a.xlsx.
-                    strCode = strCode.AddCode("ActiveWorkbook.ChangeLink a(i), Replace(a(i), " + action.ActFindString.PutQuote() + ", " + action.ActReplaceString.PutQuote() + ")", ns);
+                    strCode = strCode.AddCode("ActiveWorkbook.ChangeLink ar(i), Replace(ar(i), " + action.ActFindString.PutQuote() + ", " + action.ActReplaceString.PutQuote() + ")", ns);
                     break;
                 case Utils.Enum_Actions_ExternalLinks.RunMacro:
                     strCode = strCode.AddCode(action.Macro, ns);

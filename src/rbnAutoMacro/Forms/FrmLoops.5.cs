@@ -74,9 +74,10 @@ namespace rbnAutoMacro.Forms
                     // A blank or non-numeric step falls back to 3, and the fallback is written
                     // back to the criteria. With step 3, rows 3, 6, 9 and so on match, because
                     // their number Mod 3 is 0.
+                    value = criteria.CrtNth;
                     if ((value.Trim() == "") || !StringUtils.IsNumeric(value))
                     {
-                        value = "3"; criteria.CrtValue = value;
+                        value = "3"; criteria.CrtNth = value;
                     }
                     if (bIsRow)
                         crtCode = "iRow.Row Mod " + value + " = 0";

@@ -423,7 +423,7 @@ namespace rbnAutoMacro.Forms
                             strCode = StringUtils.AddCode(strCode, "Dim i As Long, nColCount As Long", iIndentLevel, 1);
                         }
 
-                        if (IncludeAction(Enum_Actions_Row.CopyPaste))
+                        if (IncludeAction(Enum_Actions_Column.CopyPaste))
                         {
                             strCode = StringUtils.AddCode(strCode, "Dim rngStart As Range", iIndentLevel, 1);
                             if (chkDefineCriteria.Checked == true)

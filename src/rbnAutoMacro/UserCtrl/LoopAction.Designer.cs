@@ -152,6 +152,7 @@ namespace rbnAutoMacro.UserCtrl
             resources.ApplyResources(this.btnSelectRange, "btnSelectRange");
             this.btnSelectRange.Name = "btnSelectRange";
             this.btnSelectRange.UseVisualStyleBackColor = true;
+            this.btnSelectRange.Click += new System.EventHandler(this.BtnSelectRange_Click);
             // 
             // panel5
             // 
