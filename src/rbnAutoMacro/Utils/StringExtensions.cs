@@ -1,21 +1,26 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
 using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace rbnAutoMacro
 {
+    /// <summary>
+    /// StringUtils' code helpers as extension methods, so generated code can be chained:
+    /// strCode.AddCode("ws.Delete", ns).
+    /// </summary>
     public static class StringExtensions
     {
-        public static string AddCode(this string strCode, string strLine, int nIndent, int nBlankLines = 0) { throw new NotImplementedException(); }
-        public static bool IsNumeric(this string s) { throw new NotImplementedException(); }
-        public static string PutQuote(this string s) { throw new NotImplementedException(); }
+        public static string AddCode(this string strCode, string strLine, int nIndent, int nLineBreaks = 1)
+        {
+            return StringUtils.AddCode(strCode, strLine, nIndent, nLineBreaks);
+        }
+
+        public static bool IsNumeric(this string s)
+        {
+            return StringUtils.IsNumeric(s);
+        }
+
+        public static string PutQuote(this string s)
+        {
+            return StringUtils.PutQuote(s);
+        }
     }
 }
