@@ -1,19 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
-
 namespace xlAutoMacroCodeBuilder
 {
+    /// <summary>
+    /// Runs the add-in's activation with a licence code (FrmActivation) as soon as it is created.
+    /// </summary>
     public class Activation
     {
-        public Activation(AddinModule connect, bool b, bool bIsAI) { }
+        public Activation(AddinModule connect, bool b, bool bIsAI)
+        {
+            connect.ActivateAutoMacro_withCode();
+        }
     }
 }

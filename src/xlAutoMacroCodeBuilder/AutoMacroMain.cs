@@ -1,20 +1,21 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
-
 namespace xlAutoMacroCodeBuilder
 {
+    /// <summary>
+    /// Opens the main window of AutoMacro for VBE, the companion program that lives in the VBA
+    /// editor: opening the editor brings it up.
+    /// </summary>
     public class AutoMacroMain
     {
-        public AutoMacroMain(AddinModule connect) { }
-        public void AutoMacro_Open() { }
+        private AddinModule connect;
+
+        public AutoMacroMain(AddinModule connect)
+        {
+            this.connect = connect;
+        }
+
+        public void AutoMacro_Open()
+        {
+            connect.ExcelApp.CommandBars.ExecuteMso("VisualBasic");
+        }
     }
 }

@@ -1,19 +1,31 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
 using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace rbnAutoMacro.Forms
 {
-    public partial class FrmAbout : System.Windows.Forms.Form
+    /// <summary>
+    /// Shows the add-in's name, its version and whether it is activated. The add-in keeps one
+    /// instance and calls SetConnect before each showing, so the texts are filled in there.
+    /// </summary>
+    public partial class FrmAbout : Form
     {
-        public FrmAbout(AddinModule connect) { }
-        public void SetConnect(AddinModule connect) { }
+        public FrmAbout(AddinModule connect)
+        {
+            InitializeComponent();
+            SetConnect(connect);
+        }
+
+        public void SetConnect(AddinModule connect)
+        {
+            lblName.Text = connect.Description;
+            lblVersion.Text = string.Format(MultiLang.ml.ml_string(6430, "Version {0}"), typeof(AddinModule).Assembly.GetName().Version);
+            lblStatus.Text = connect.bActivated ? MultiLang.ml.ml_string(786, "Activated") : MultiLang.ml.ml_string(792, "Not Activated");
+        }
+
+        private void BtnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

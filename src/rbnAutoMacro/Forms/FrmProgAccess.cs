@@ -1,18 +1,44 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace rbnAutoMacro.Forms
 {
-    public partial class FrmProgAccess : System.Windows.Forms.Form
+    /// <summary>
+    /// Shown when Excel does not trust access to the VBA project object model: tells the user
+    /// where to turn it on and, when AutoMacro for VBE is installed, that it can be used in the
+    /// VBA editor instead.
+    /// </summary>
+    public partial class FrmProgAccess : Form
     {
-        public void ShowForm(Excel._Application app, bool bAutoMacroRunning, bool bAutoMacroRunning2) { }
+        private Excel._Application app;
+
+        public FrmProgAccess()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Either flag means the companion has written its running value, so it is installed.
+        /// </summary>
+        public void ShowForm(Excel._Application app, bool bAutoMacroRunning, bool bAutoMacroRunning2)
+        {
+            this.app = app;
+            bool bAutoMacroInstalled = bAutoMacroRunning || bAutoMacroRunning2;
+            lblAutoMacro.Visible = bAutoMacroInstalled;
+            btnOpenVBE.Visible = bAutoMacroInstalled;
+            ShowDialog();
+        }
+
+        private void BtnOpenVBE_Click(object sender, EventArgs e)
+        {
+            app.CommandBars.ExecuteMso("VisualBasic");
+            Close();
+        }
+
+        private void BtnOK_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

@@ -1,17 +1,29 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
 using rbnAutoMacro.Utils;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace rbnAutoMacro.Forms
 {
-    public partial class FrmUpgradeBeginner : System.Windows.Forms.Form
+    /// <summary>
+    /// Shown every 180 days of a full licence: offers the Beginner licence's upgrade on the web
+    /// site.
+    /// </summary>
+    public partial class FrmUpgradeBeginner : Form
     {
+        public FrmUpgradeBeginner()
+        {
+            InitializeComponent();
+        }
+
+        private void BtnUpgrade_Click(object sender, EventArgs e)
+        {
+            Helper.GotoURL(Helper.Link_UpgradeToBeginner, "FrmUpgradeBeginner", "ribbon");
+            Close();
+        }
+
+        private void BtnNotNow_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

@@ -1,18 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace xlAutoMacroCodeBuilder.Forms
 {
-    public partial class FrmSignIn : System.Windows.Forms.Form
+    /// <summary>
+    /// The sign-in dialog whose result decides whether Start Trial goes on. The add-in only reads
+    /// its DialogResult; no sign-in service exists, so the dialog holds nothing else.
+    /// </summary>
+    public partial class FrmSignIn : Form
     {
+        public FrmSignIn()
+        {
+            InitializeComponent();
+        }
     }
 }

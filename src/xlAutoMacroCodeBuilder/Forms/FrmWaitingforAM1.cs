@@ -1,19 +1,43 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
 using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace xlAutoMacroCodeBuilder.Forms
 {
-    public partial class FrmWaitingforAM1 : System.Windows.Forms.Form
+    /// <summary>
+    /// Shown without blocking after the add-in opened the VBA editor for AutoMacro for VBE. A
+    /// timer polls the registry and the window closes once the companion reports that it runs, or
+    /// when the user closes it.
+    /// </summary>
+    public partial class FrmWaitingforAM1 : Form
     {
-        public void FrmWaitingforAM_Init(AddinModule connect) { }
+        public FrmWaitingforAM1()
+        {
+            InitializeComponent();
+        }
+
+        public void FrmWaitingforAM_Init(AddinModule connect)
+        {
+            timer1.Start();
+            Show();
+        }
+
+        private void Timer1_Tick(object sender, EventArgs e)
+        {
+            if (RegEdit.GetAutoMacroRunning())
+            {
+                Close();
+            }
+        }
+
+        private void BtnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void FrmWaitingforAM1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            timer1.Stop();
+        }
     }
 }

@@ -1,20 +1,28 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace xlAutoMacroCodeBuilder.Forms
 {
-    public partial class ZTesting : System.Windows.Forms.Form
+    /// <summary>
+    /// Developer testing window: SetConnect hands it the add-in and Init shows it. Its ribbon
+    /// handler is not wired, so it holds nothing else.
+    /// </summary>
+    public partial class ZTesting : Form
     {
-        public void Init() { }
-        public void SetConnect(AddinModule connect) { }
+        private AddinModule connect;
+
+        public ZTesting()
+        {
+            InitializeComponent();
+        }
+
+        public void SetConnect(AddinModule connect)
+        {
+            this.connect = connect;
+        }
+
+        public void Init()
+        {
+            Show();
+        }
     }
 }

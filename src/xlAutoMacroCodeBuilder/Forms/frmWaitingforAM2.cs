@@ -1,18 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace xlAutoMacroCodeBuilder.Forms
 {
-    public partial class frmWaitingforAM2 : System.Windows.Forms.Form
+    /// <summary>
+    /// Second waiting window for AutoMacro for VBE. The add-in only declares a field of this type
+    /// and never creates it, so the form holds nothing else.
+    /// </summary>
+    public partial class frmWaitingforAM2 : Form
     {
+        public frmWaitingforAM2()
+        {
+            InitializeComponent();
+        }
     }
 }
