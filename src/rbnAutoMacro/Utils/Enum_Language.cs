@@ -1,18 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
-
 namespace rbnAutoMacro.Utils
 {
+    /// <summary>
+    /// The languages of the ribbon's Language drop-down, in its order.
+    /// </summary>
     public enum Enum_Language
     {
+        English,
+        German,
+        French,
+        Spanish,
+        Portuguese,
+        Korean,
+        Japanese
     }
 }
