@@ -105,7 +105,7 @@ namespace rbnAutoMacro.Forms
             // 
             resources.ApplyResources(this.lblPrimaryText, "lblPrimaryText");
             this.lblPrimaryText.Name = "lblPrimaryText";
-            this.lblPrimaryText.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Control_MouseDown);
+            this.lblPrimaryText.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Control_MouseDown);
             // 
             // pnlSaleOff
             // 

@@ -105,6 +105,7 @@ namespace rbnAutoMacro.Forms
             // 
             this.timer1.Enabled = true;
             this.timer1.Interval = 500;
+            this.timer1.Tick += new System.EventHandler(this.Timer1_Tick);
             // 
             // lblTimer
             // 
@@ -117,6 +118,8 @@ namespace rbnAutoMacro.Forms
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.lblTimer);
             this.Name = "frmActivation_Deactivate";
+            this.Load += new System.EventHandler(this.FrmActivation_Deactivate_Load);
+            this.FormClosing += new FormClosingEventHandler(this.FrmActivation_Deactivate_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
