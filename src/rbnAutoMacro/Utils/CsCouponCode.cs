@@ -1,19 +1,16 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
+using System.Globalization;
 
 namespace rbnAutoMacro.Utils
 {
+    /// <summary>
+    /// The coupon code of the sale offered after the trial: one code per month, e.g. "AMJAN25".
+    /// </summary>
     public static class CsCouponCode
     {
-        public static string GetCouponCode(DateTime now) { throw new NotImplementedException(); }
+        public static string GetCouponCode(DateTime now)
+        {
+            return "AM" + now.ToString("MMMyy", CultureInfo.InvariantCulture).ToUpperInvariant();
+        }
     }
 }
