@@ -824,8 +824,8 @@ namespace rbnAutoMacro.UserCtrl
                         loopType == Enum_Loops.Workbooks && idx == (int)Enum_Actions_Workbook.RunMacro ||
                         loopType == Enum_Loops.PivotTables && idx == (int)Enum_Actions_PivotTable.RunMacro ||
                         loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.RunMacro ||
-                        loopType == Enum_Loops.Charts && idx == (int)Enum_Actions_Chart.CallMacro ||
-                        loopType == Enum_Loops.Tables && idx == (int)Enum_Actions_Table.CallMacro ||
+                        loopType == Enum_Loops.Charts && idx == (int)Enum_Actions_Object.RunMacro ||
+                        loopType == Enum_Loops.Tables && idx == (int)Enum_Actions_Object.RunMacro ||
                         loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.RunMacro ||
                         loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.RunMacro)
                 {
