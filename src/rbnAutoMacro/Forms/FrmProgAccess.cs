@@ -19,14 +19,14 @@ namespace rbnAutoMacro.Forms
         }
 
         /// <summary>
-        /// Either flag means the companion has written its running value, so it is installed.
+        /// bAutoMacroRunning: the companion has written its running value, so it is installed
+        /// (bAutoMacroRunning2, running now, implies it).
         /// </summary>
         public void ShowForm(Excel._Application app, bool bAutoMacroRunning, bool bAutoMacroRunning2)
         {
             this.app = app;
-            bool bAutoMacroInstalled = bAutoMacroRunning || bAutoMacroRunning2;
-            lblAutoMacro.Visible = bAutoMacroInstalled;
-            btnOpenVBE.Visible = bAutoMacroInstalled;
+            lblAutoMacro.Visible = bAutoMacroRunning;
+            btnOpenVBE.Visible = bAutoMacroRunning;
             ShowDialog();
         }
 
