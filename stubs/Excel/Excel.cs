@@ -1,9 +1,6 @@
 // Stand-in for Microsoft Excel (Microsoft.Office.Interop.Excel): the interfaces the add-in calls.
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
+// Part of the Excel stand-in; the in-memory implementation is in the *Class.cs files beside it.
+using System.Collections;
 using Microsoft.Office.Core;
 using Microsoft.Vbe.Interop;
 
@@ -101,7 +98,7 @@ namespace Microsoft.Office.Interop.Excel
         string Name { get; }
     }
 
-    public interface Names
+    public interface Names : IEnumerable
     {
         int Count { get; }
         Name Item(object Index = null, object IndexLocal = null, object RefersTo = null);
@@ -180,7 +177,7 @@ namespace Microsoft.Office.Interop.Excel
         float Width { get; set; }
     }
 
-    public interface Shapes
+    public interface Shapes : IEnumerable
     {
         int Count { get; }
         Shape AddFormControl(XlFormControl Type, int Left, int Top, int Width, int Height);
@@ -188,7 +185,7 @@ namespace Microsoft.Office.Interop.Excel
         Shape Item(object Index);
     }
 
-    public interface Sheets
+    public interface Sheets : IEnumerable
     {
         int Count { get; }
         [System.Runtime.CompilerServices.IndexerName("_Default")]
@@ -208,7 +205,7 @@ namespace Microsoft.Office.Interop.Excel
         string NameLocal { get; }
     }
 
-    public interface Styles
+    public interface Styles : IEnumerable
     {
         int Count { get; }
         Style this[object Index] { get; }
@@ -251,7 +248,7 @@ namespace Microsoft.Office.Interop.Excel
         VBProject VBProject { get; }
     }
 
-    public interface Workbooks
+    public interface Workbooks : IEnumerable
     {
         int Count { get; }
         [System.Runtime.CompilerServices.IndexerName("_Default")]
@@ -279,6 +276,14 @@ namespace Microsoft.Office.Interop.Excel
 
     public enum XlBordersIndex
     {
+        xlDiagonalDown = 5,
+        xlDiagonalUp = 6,
+        xlEdgeLeft = 7,
+        xlEdgeTop = 8,
+        xlEdgeBottom = 9,
+        xlEdgeRight = 10,
+        xlInsideVertical = 11,
+        xlInsideHorizontal = 12,
     }
 
     public enum XlFormControl
@@ -300,11 +305,19 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlLineStyle
     {
         xlContinuous = 1,
+        xlDash = -4115,
+        xlDashDot = 4,
+        xlDashDotDot = 5,
+        xlDot = -4118,
+        xlDouble = -4119,
+        xlLineStyleNone = -4142,
+        xlSlantDashDot = 13,
     }
 
     public enum XlPlacement
     {
         xlFreeFloating = 3,
+        xlMove = 2,
         xlMoveAndSize = 1,
     }
 

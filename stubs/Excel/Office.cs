@@ -1,9 +1,5 @@
 // Stand-in for Microsoft Office (office.dll interop): the members of Microsoft.Office.Core that the add-in calls.
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
+// Part of the Excel stand-in.
 using stdole;
 
 namespace Microsoft.Office.Core
@@ -37,6 +33,7 @@ namespace Microsoft.Office.Core
 
     public enum MsoShapeType
     {
+        msoAutoShape = 1,
         msoFormControl = 8,
     }
 

@@ -1,10 +1,6 @@
 // Stand-in for the VBA editor object model (Microsoft.Vbe.Interop): the interfaces the add-in calls.
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
+// Part of the Excel stand-in; the in-memory implementation is in VbeClasses.cs.
+using System.Collections;
 
 namespace Microsoft.Vbe.Interop
 {
@@ -49,7 +45,7 @@ namespace Microsoft.Vbe.Interop
         void Activate();
     }
 
-    public interface VBComponents
+    public interface VBComponents : IEnumerable
     {
         int Count { get; }
         VBComponent Add(vbext_ComponentType ComponentType);
@@ -65,13 +61,18 @@ namespace Microsoft.Vbe.Interop
 
     public enum vbext_ComponentType
     {
+        vbext_ct_ClassModule = 2,
+        vbext_ct_Document = 100,
         vbext_ct_MSForm = 3,
         vbext_ct_StdModule = 1,
     }
 
     public enum vbext_ProcKind
     {
+        vbext_pk_Get = 3,
+        vbext_pk_Let = 1,
         vbext_pk_Proc = 0,
+        vbext_pk_Set = 2,
     }
 
     public interface VBProject

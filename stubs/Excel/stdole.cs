@@ -1,14 +1,25 @@
 // Stand-in for OLE Automation (stdole): the picture type returned by CommandBars.GetImageMso.
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
+// Part of the Excel stand-in.
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace stdole
 {
     public interface IPictureDisp
     {
+    }
+
+    /// <summary>
+    /// A picture object as CommandBars.GetImageMso returns it. Stand-in only: Image holds the bitmap
+    /// (the stand-in has no icons of its own, so it is a blank one of the asked size).
+    /// </summary>
+    public class StdPictureClass : IPictureDisp
+    {
+        public StdPictureClass(Image image)
+        {
+            Image = image;
+        }
+
+        public Image Image { get; }
     }
 }
 
