@@ -456,7 +456,7 @@ namespace xlAutoMacroCodeBuilder {
             Excel.Range rngRowsToHide = null;
             rngRowsToHide = (Excel.Range)shtEmailSender.Rows["20:23"];
 
-            MessageBox.Show("edit this");
+            rngRowsToHide.Rows.Hidden = true;
 
             if (rngRowToHide != null) Marshal.ReleaseComObject(rngRowToHide);
             if (rngRowsToHide != null) Marshal.ReleaseComObject(rngRowsToHide);

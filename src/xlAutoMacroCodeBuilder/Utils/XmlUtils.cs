@@ -1,23 +1,36 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Xml;
-using Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using LogicNP.CryptoLicensing;
-using rbnAutoMacro.Utils;
-using rbnAutoMacro.Forms;
-using xlAutoMacroCodeBuilder;
-using stdole;
 
 namespace xlAutoMacroCodeBuilder.Utils
 {
+    /// <summary>
+    /// Look-ups in the XML Spreadsheet template, which has no DTD, so XmlDocument.GetElementById finds nothing there.
+    /// </summary>
     public static class XmlUtils
     {
-        public static XmlElement GetElementById(XmlDocument doc, string id) { throw new NotImplementedException(); }
-        public static XmlElement GetFirstElementByTagName(XmlElement parent, string tagName) { throw new NotImplementedException(); }
-        public static XmlNode GetFirstNodeByTagName(XmlElement parent, string tagName) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The first element whose ss:ID is id, such as a Style of the Styles list; null if there is none.
+        /// </summary>
+        public static XmlElement GetElementById(XmlDocument doc, string id)
+        {
+            foreach (XmlElement elm in doc.GetElementsByTagName("*"))
+            {
+                if (elm.GetAttribute("ss:ID") == id)
+                    return elm;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The first descendant element of parent named tagName, or null.
+        /// </summary>
+        public static XmlElement GetFirstElementByTagName(XmlElement parent, string tagName)
+        {
+            return parent.GetElementsByTagName(tagName).Item(0) as XmlElement;
+        }
+
+        public static XmlNode GetFirstNodeByTagName(XmlElement parent, string tagName)
+        {
+            return parent.GetElementsByTagName(tagName).Item(0);
+        }
     }
 }
