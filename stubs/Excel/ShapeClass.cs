@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.Excel
             int nIndex = ExcelErrors.Find(_lstShapes, Index, shp => shp.Name);
             if (nIndex == 0)
             {
-                throw new ArgumentException("The item with the specified name wasn't found: " + Index);
+                throw new System.Runtime.InteropServices.COMException("The item with the specified name wasn't found: " + Index, unchecked((int)0x80070057));
             }
             return _lstShapes[nIndex - 1];
         }
