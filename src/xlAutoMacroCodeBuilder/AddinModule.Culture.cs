@@ -83,11 +83,16 @@ namespace xlAutoMacroCodeBuilder
         {
             try
             {
-                StringUtils.CountryCode = RegionInfo.CurrentRegion.TwoLetterISORegionName;
+                string strCountryCode = RegionInfo.CurrentRegion.TwoLetterISORegionName;
+                // "IV" is the invariant culture's region, no country: the default stays.
+                if (strCountryCode != "IV")
+                {
+                    StringUtils.CountryCode = strCountryCode;
+                }
             }
             catch (ArgumentException)
             {
-                // No region (invariant culture): the default stays.
+                // No region at all: the default stays.
             }
             LogFile.WriteLineEx(string.Format("Country Code: {0}", StringUtils.CountryCode));
         }
