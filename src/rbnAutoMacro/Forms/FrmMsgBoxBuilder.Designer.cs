@@ -144,8 +144,8 @@ namespace rbnAutoMacro.Forms
             // 
             // tabMain
             // 
-            this.tabMain.Controls.Add(this.tabFileDialogBox);
             this.tabMain.Controls.Add(this.tabSelectBox);
+            this.tabMain.Controls.Add(this.tabFileDialogBox);
             this.tabMain.Location = new System.Drawing.Point(8, 8);
             this.tabMain.Name = "tabMain";
             this.tabMain.Size = new System.Drawing.Size(684, 372);
@@ -198,11 +198,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblListFrom.Location = new System.Drawing.Point(12, 15);
             this.lblListFrom.Name = "lblListFrom";
-            this.lblListFrom.Size = new System.Drawing.Size(136, 15);
+            this.lblListFrom.Size = new System.Drawing.Size(200, 15);
             // 
             // cbxListFrom
             // 
-            this.cbxListFrom.Location = new System.Drawing.Point(150, 12);
+            this.cbxListFrom.Location = new System.Drawing.Point(215, 12);
             this.cbxListFrom.Name = "cbxListFrom";
             this.cbxListFrom.Size = new System.Drawing.Size(260, 23);
             this.cbxListFrom.TabIndex = 3;
@@ -224,11 +224,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblSheet.Location = new System.Drawing.Point(0, 3);
             this.lblSheet.Name = "lblSheet";
-            this.lblSheet.Size = new System.Drawing.Size(136, 15);
+            this.lblSheet.Size = new System.Drawing.Size(200, 15);
             // 
             // cbxSheet
             // 
-            this.cbxSheet.Location = new System.Drawing.Point(138, 0);
+            this.cbxSheet.Location = new System.Drawing.Point(203, 0);
             this.cbxSheet.Name = "cbxSheet";
             this.cbxSheet.Size = new System.Drawing.Size(200, 23);
             this.cbxSheet.TabIndex = 4;
@@ -238,18 +238,18 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblRange.Location = new System.Drawing.Point(0, 33);
             this.lblRange.Name = "lblRange";
-            this.lblRange.Size = new System.Drawing.Size(136, 15);
+            this.lblRange.Size = new System.Drawing.Size(200, 15);
             // 
             // txtRange
             // 
-            this.txtRange.Location = new System.Drawing.Point(138, 30);
+            this.txtRange.Location = new System.Drawing.Point(203, 30);
             this.txtRange.Name = "txtRange";
             this.txtRange.Size = new System.Drawing.Size(200, 23);
             this.txtRange.TabIndex = 5;
             // 
             // btnRange
             // 
-            this.btnRange.Location = new System.Drawing.Point(344, 29);
+            this.btnRange.Location = new System.Drawing.Point(409, 29);
             this.btnRange.Name = "btnRange";
             this.btnRange.Size = new System.Drawing.Size(30, 25);
             this.btnRange.TabIndex = 6;
@@ -269,13 +269,13 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblValues.Location = new System.Drawing.Point(0, 3);
             this.lblValues.Name = "lblValues";
-            this.lblValues.Size = new System.Drawing.Size(136, 30);
+            this.lblValues.Size = new System.Drawing.Size(200, 30);
             // 
             // txtValues
             // 
-            this.txtValues.Location = new System.Drawing.Point(138, 0);
+            this.txtValues.Location = new System.Drawing.Point(203, 0);
             this.txtValues.Name = "txtValues";
-            this.txtValues.Size = new System.Drawing.Size(500, 58);
+            this.txtValues.Size = new System.Drawing.Size(435, 58);
             this.txtValues.TabIndex = 7;
             this.txtValues.Multiline = true;
             this.txtValues.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -292,11 +292,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblSheetAction.Location = new System.Drawing.Point(0, 3);
             this.lblSheetAction.Name = "lblSheetAction";
-            this.lblSheetAction.Size = new System.Drawing.Size(136, 30);
+            this.lblSheetAction.Size = new System.Drawing.Size(200, 30);
             // 
             // cbxSheetAction
             // 
-            this.cbxSheetAction.Location = new System.Drawing.Point(138, 0);
+            this.cbxSheetAction.Location = new System.Drawing.Point(203, 0);
             this.cbxSheetAction.Name = "cbxSheetAction";
             this.cbxSheetAction.Size = new System.Drawing.Size(260, 23);
             this.cbxSheetAction.TabIndex = 8;
@@ -314,11 +314,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblNameAction.Location = new System.Drawing.Point(0, 3);
             this.lblNameAction.Name = "lblNameAction";
-            this.lblNameAction.Size = new System.Drawing.Size(136, 30);
+            this.lblNameAction.Size = new System.Drawing.Size(200, 30);
             // 
             // cbxNameAction
             // 
-            this.cbxNameAction.Location = new System.Drawing.Point(138, 0);
+            this.cbxNameAction.Location = new System.Drawing.Point(203, 0);
             this.cbxNameAction.Name = "cbxNameAction";
             this.cbxNameAction.Size = new System.Drawing.Size(260, 23);
             this.cbxNameAction.TabIndex = 9;
@@ -328,11 +328,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblTitle.Location = new System.Drawing.Point(12, 117);
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new System.Drawing.Size(136, 15);
+            this.lblTitle.Size = new System.Drawing.Size(200, 15);
             // 
             // txtTitle
             // 
-            this.txtTitle.Location = new System.Drawing.Point(150, 114);
+            this.txtTitle.Location = new System.Drawing.Point(215, 114);
             this.txtTitle.Name = "txtTitle";
             this.txtTitle.Size = new System.Drawing.Size(400, 23);
             this.txtTitle.TabIndex = 10;
@@ -341,11 +341,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblPrompt.Location = new System.Drawing.Point(12, 147);
             this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(136, 15);
+            this.lblPrompt.Size = new System.Drawing.Size(200, 15);
             // 
             // txtPrompt
             // 
-            this.txtPrompt.Location = new System.Drawing.Point(150, 144);
+            this.txtPrompt.Location = new System.Drawing.Point(215, 144);
             this.txtPrompt.Name = "txtPrompt";
             this.txtPrompt.Size = new System.Drawing.Size(400, 23);
             this.txtPrompt.TabIndex = 11;
@@ -354,11 +354,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblDefault.Location = new System.Drawing.Point(12, 177);
             this.lblDefault.Name = "lblDefault";
-            this.lblDefault.Size = new System.Drawing.Size(136, 15);
+            this.lblDefault.Size = new System.Drawing.Size(200, 15);
             // 
             // cbxDefault
             // 
-            this.cbxDefault.Location = new System.Drawing.Point(150, 174);
+            this.cbxDefault.Location = new System.Drawing.Point(215, 174);
             this.cbxDefault.Name = "cbxDefault";
             this.cbxDefault.Size = new System.Drawing.Size(260, 23);
             this.cbxDefault.TabIndex = 12;
@@ -367,18 +367,18 @@ namespace rbnAutoMacro.Forms
             // 
             this.lblExclude.Location = new System.Drawing.Point(12, 207);
             this.lblExclude.Name = "lblExclude";
-            this.lblExclude.Size = new System.Drawing.Size(136, 15);
+            this.lblExclude.Size = new System.Drawing.Size(200, 15);
             // 
             // txtExclude
             // 
-            this.txtExclude.Location = new System.Drawing.Point(150, 204);
+            this.txtExclude.Location = new System.Drawing.Point(215, 204);
             this.txtExclude.Name = "txtExclude";
             this.txtExclude.Size = new System.Drawing.Size(400, 23);
             this.txtExclude.TabIndex = 13;
             // 
             // chkMultiSelect1
             // 
-            this.chkMultiSelect1.Location = new System.Drawing.Point(150, 236);
+            this.chkMultiSelect1.Location = new System.Drawing.Point(215, 236);
             this.chkMultiSelect1.Name = "chkMultiSelect1";
             this.chkMultiSelect1.Size = new System.Drawing.Size(300, 20);
             this.chkMultiSelect1.TabIndex = 14;
