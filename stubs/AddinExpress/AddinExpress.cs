@@ -18,7 +18,7 @@ namespace AddinExpress.MSO
     public class ADXAddinModule : Component
     {
         /// <summary>
-        /// The module the host connected (the first one, when several are connected).
+        /// The module the host connected (the last one, when a host such as the tests connects several).
         /// </summary>
         public static ADXAddinModule CurrentInstance { get; private set; }
 
@@ -36,8 +36,7 @@ namespace AddinExpress.MSO
         public void ConnectHost(object hostApplication)
         {
             HostApplication = hostApplication;
-            if (CurrentInstance == null)
-                CurrentInstance = this;
+            CurrentInstance = this;
         }
 
         /// <summary>
