@@ -94,7 +94,7 @@ namespace rbnAutoMacro.Forms
                     return GetFileDialogCode();
                 }
                 string strFormName = _strFormName != "" ? _strFormName : GetNewFormName();
-                return StringUtils.AddCode("", strFormName + ".Show", 4);
+                return StringUtils.AddCode("", strFormName + ".Show", 4, 0);
             }
         }
 
