@@ -162,15 +162,15 @@ namespace rbnAutoMacro.Forms
         }
 
         /// <summary>
-        /// GetSheets starts the list with "ActiveSheet" ("" too for the active workbook), which is
-        /// the default.
+        /// GetSheets starts the list with "ActiveSheet" ("" too for the active workbook);
+        /// "ActiveSheet" is the default, also for "".
         /// </summary>
         private void FillSheets(ComboBox cbxSheet, string strWorkbook, string strSheet)
         {
             List<string> sheets = connect.GetSheets(strWorkbook);
             cbxSheet.Items.Clear();
             cbxSheet.Items.AddRange(sheets.ToArray());
-            int nIndex = sheets.IndexOf(strSheet ?? "");
+            int nIndex = string.IsNullOrEmpty(strSheet) ? -1 : sheets.IndexOf(strSheet);
             cbxSheet.SelectedIndex = nIndex >= 0 ? nIndex : sheets.IndexOf("ActiveSheet");
         }
 
