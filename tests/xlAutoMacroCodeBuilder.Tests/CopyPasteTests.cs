@@ -31,12 +31,12 @@ namespace xlAutoMacroCodeBuilder.Tests
         }
 
         /// <summary>
-        /// Opens the builder from the ribbon on a new workbook with sheets Data and Report, and
-        /// sets the copy on the active sheet and the paste on Report.
+        /// Opens the builder from the ribbon button (or the custom menu's "cp" item) and sets the
+        /// copy on the active sheet and the paste on Report.
         /// </summary>
-        private static FrmCopyPasteBuilder Open(Excel.Workbook wb, bool bCut, string strFrom, string strTo)
+        private static FrmCopyPasteBuilder Open(Excel.Workbook wb, bool bCut, string strFrom, string strTo, string strButton = "button_copypaste_builder")
         {
-            TestHost.Click("button_copypaste_builder");
+            TestHost.Click(strButton);
             FrmCopyPasteBuilder frm = TestHost.Addin.dlgCopyPaste;
             Assert.True(frm.Visible);
             Ctl<RadioButton>(frm, bCut ? "optCut" : "optCopy").Checked = true;
@@ -112,7 +112,7 @@ namespace xlAutoMacroCodeBuilder.Tests
         public void Customize_BringsTheChoicesBack()
         {
             Excel.Workbook wb = TestHost.NewWorkbook("Data", "Report");
-            FrmCopyPasteBuilder frm = Open(wb, true, "B2:D4", "F1");
+            FrmCopyPasteBuilder frm = Open(wb, true, "B2:D4", "F1", "cp");
             SetPasteSpecial(frm, Enum_PasteType.FormulasAndNumberFormats, 3, true, false);
             string strCode = frm.GeneratedCode;
             Form cp = InsertToCustomProc(frm);
