@@ -148,7 +148,7 @@ namespace rbnAutoMacro.Forms
             this.tabMain.Controls.Add(this.tabFileDialogBox);
             this.tabMain.Location = new System.Drawing.Point(8, 8);
             this.tabMain.Name = "tabMain";
-            this.tabMain.Size = new System.Drawing.Size(684, 372);
+            this.tabMain.Size = new System.Drawing.Size(820, 372);
             this.tabMain.TabIndex = 0;
             // 
             // tabSelectBox
@@ -482,9 +482,9 @@ namespace rbnAutoMacro.Forms
             this.gbxFilters.Controls.Add(this.lblFilterExt);
             this.gbxFilters.Controls.Add(this.txtFilterName);
             this.gbxFilters.Controls.Add(this.lblFilterName);
-            this.gbxFilters.Location = new System.Drawing.Point(12, 192);
+            this.gbxFilters.Location = new System.Drawing.Point(12, 236);
             this.gbxFilters.Name = "gbxFilters";
-            this.gbxFilters.Size = new System.Drawing.Size(654, 146);
+            this.gbxFilters.Size = new System.Drawing.Size(788, 102);
             // 
             // lblFilterName
             // 
@@ -532,9 +532,9 @@ namespace rbnAutoMacro.Forms
             // 
             // lstFilters
             // 
-            this.lstFilters.Location = new System.Drawing.Point(414, 21);
+            this.lstFilters.Location = new System.Drawing.Point(414, 18);
             this.lstFilters.Name = "lstFilters";
-            this.lstFilters.Size = new System.Drawing.Size(230, 109);
+            this.lstFilters.Size = new System.Drawing.Size(364, 76);
             this.lstFilters.TabIndex = 26;
             this.lstFilters.IntegralHeight = false;
             // 
@@ -542,11 +542,11 @@ namespace rbnAutoMacro.Forms
             // 
             this.fileDialogBoxPreview1.Location = new System.Drawing.Point(346, 12);
             this.fileDialogBoxPreview1.Name = "fileDialogBoxPreview1";
-            this.fileDialogBoxPreview1.Size = new System.Drawing.Size(320, 152);
+            this.fileDialogBoxPreview1.Size = new System.Drawing.Size(452, 215);
             // 
             // btnInsert
             // 
-            this.btnInsert.Location = new System.Drawing.Point(496, 388);
+            this.btnInsert.Location = new System.Drawing.Point(632, 388);
             this.btnInsert.Name = "btnInsert";
             this.btnInsert.Size = new System.Drawing.Size(95, 28);
             this.btnInsert.TabIndex = 27;
@@ -555,7 +555,7 @@ namespace rbnAutoMacro.Forms
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(597, 388);
+            this.btnCancel.Location = new System.Drawing.Point(733, 388);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(95, 28);
             this.btnCancel.TabIndex = 28;
@@ -566,7 +566,7 @@ namespace rbnAutoMacro.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(700, 426);
+            this.ClientSize = new System.Drawing.Size(836, 426);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnInsert);
             this.Controls.Add(this.tabMain);

@@ -493,7 +493,7 @@ namespace rbnAutoMacro.Forms
 
         /// <summary>
         /// Shows the controls of the chosen source; values to leave out do not apply to a
-        /// typed list.
+        /// typed list. A default or values left out of another list are cleared.
         /// </summary>
         private void CbxListFrom_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -503,6 +503,8 @@ namespace rbnAutoMacro.Forms
             pnlSheetAction.Visible = n == nListFromWorksheets;
             pnlNameAction.Visible = n == nListFromNamedRanges;
             txtExclude.Enabled = n != nListFromCommaSeparatedList;
+            txtExclude.Text = "";
+            cbxDefault.Text = "";
             FillDefaultList();
         }
 
