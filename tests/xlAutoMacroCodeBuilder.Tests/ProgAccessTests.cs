@@ -22,6 +22,7 @@ namespace xlAutoMacroCodeBuilder.Tests
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, name, "");
             foreach (string name in new[] { "AutoMacroRunning", "RibbonCheckerRunning", "bRibbonTriggered" })
                 RegEdit.SetValue2(RegEdit.RegPathName, name, "");
+            TestHost.OpenForm<FrmLoops>()?.Hide();
             TestHost.App.TrustVBAProjectAccess = false;
             try
             {
@@ -73,7 +74,7 @@ namespace xlAutoMacroCodeBuilder.Tests
                 Assert.Equal("", RegEdit.GetValue2(RegEdit.RegPathName, "bRibbonTriggered", ""));
                 Assert.False(TestHost.App.VBEMainWindowVisible);
                 Assert.Null(TestHost.OpenForm<FrmProgAccess>());
-                Assert.Null(TestHost.OpenForm<FrmLoops>());
+                Assert.False(TestHost.OpenForm<FrmLoops>()?.Visible ?? false);
             });
         }
 
@@ -93,7 +94,7 @@ namespace xlAutoMacroCodeBuilder.Tests
                 Assert.Equal("1", Cus("FormType"));
                 Assert.NotEqual("", Cus("TimeStamp"));
                 Assert.Equal(nDialogs, TestHost.Dialogs.Count);
-                Assert.Null(TestHost.OpenForm<FrmLoops>());
+                Assert.False(TestHost.OpenForm<FrmLoops>()?.Visible ?? false);
             });
         }
 

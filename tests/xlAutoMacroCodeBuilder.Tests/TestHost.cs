@@ -43,10 +43,16 @@ namespace xlAutoMacroCodeBuilder.Tests
             lock (_lock)
             {
                 if (_addin != null) return;
+                // Mono's registry lives under HOME, which test.runsettings points at a folder of
+                // the tests' own: each run starts from an empty one.
+                string home = Environment.GetEnvironmentVariable("HOME");
+                if (home != null && home.EndsWith(".Tests.home"))
+                {
+                    Directory.CreateDirectory(home);
+                    foreach (var dir in Directory.GetDirectories(home)) Directory.Delete(dir, true);
+                }
                 Folder = Path.Combine(Path.GetTempPath(), "xlamcb-tests-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(Folder);
-                // The registry of Mono lives under HOME: the tests keep theirs apart.
-                Environment.SetEnvironmentVariable("HOME", Folder);
                 new Thread(WatchDialogs) { IsBackground = true }.Start();
 
                 _app = new Excel.ApplicationClass();

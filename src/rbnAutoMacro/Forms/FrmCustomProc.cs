@@ -610,6 +610,7 @@ namespace rbnAutoMacro.Forms
             else if (rb.Name == "optShape")
             {
                 optRunOneTime.Checked = false;
+                optCodeOnly.Checked = false;
                 optButton.Checked = false;
                 optEvent.Checked = false;
                 btnInsert.Text = MultiLang.ml.ml_string(528, "Insert Macro");
@@ -617,6 +618,7 @@ namespace rbnAutoMacro.Forms
             else if (rb.Name == "optEvent")
             {
                 optRunOneTime.Checked = false;
+                optCodeOnly.Checked = false;
                 optShape.Checked = false;
                 optButton.Checked = false;
                 btnInsert.Text = MultiLang.ml.ml_string(528, "Insert Macro");

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using rbnAutoMacro.Forms;
+using rbnAutoMacro.UserCtrl;
+using Excel = Microsoft.Office.Interop.Excel;
+using Xunit;
+
+namespace xlAutoMacroCodeBuilder.Tests
+{
+    /// <summary>The loop builder: from a custom menu item, through FrmLoops and FrmCustomProc, to the workbook.</summary>
+    public class LoopTests
+    {
+        internal static T Field<T>(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        internal static void Call(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(o, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>Inserts what FrmCustomProc holds, the way its option and name were chosen.</summary>
+        internal static void Insert(string option, string macroName = null, string buttonText = null)
+        {
+            var proc = TestHost.OpenForm<FrmCustomProc>();
+            Assert.NotNull(proc);
+            Field<RadioButton>(proc, option).Checked = true;
+            if (macroName != null) Field<TextBox>(proc, "txtMacroName").Text = macroName;
+            if (buttonText != null) Field<TextBox>(proc, "txtButtonText").Text = buttonText;
+            Call(proc, "BtnInsert_Click");
+        }
+
+        private static FrmLoops OpenLoops(string id)
+        {
+            TestHost.Click(id);
+            var loops = TestHost.OpenForm<FrmLoops>();
+            Assert.NotNull(loops);
+            return loops;
+        }
+
+        [Fact]
+        public void MenuItemOpensTheBuilderAndItsMacroLandsOnANewButton()
+        {
+            var wb = TestHost.NewWorkbook("Data");
+            var loops = OpenLoops("lp-cells-highlight-value");
+            Assert.Equal((int)Enum_Loops.Cells, loops.IndexOfLoop);
+            Assert.Equal((int)rbnAutoMacro.Utils.Enum_Actions_Cell.Highlight, loops.IndexOfAction);
+            Assert.Equal((int)rbnAutoMacro.Utils.Enum_Criteria_Item_Cell.Value, loops.IndexOfCriteria);
+
+            Field<TextBox>(loops, "txtRange").Text = "A1:C10";
+            var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
+            criteria.CrtValue = "100";
+            Field<ComboBox>(criteria, "cbxComparison").SelectedIndex = (int)rbnAutoMacro.Utils.Enum_Comparison_Value.Large;
+            Assert.Contains("> 100", loops.GeneratedCode);
+
+            Call(loops, "BtnInsertAsMacro_Click");
+            Insert("optButton", "HighlightOver100", "Highlight");
+
+            var code = TestHost.Code(wb, "modAutoMacro");
+            Assert.Contains("Sub HighlightOver100()", code);
+            Assert.Contains("> 100", code);
+            var sheet = (Excel.Worksheet)wb.ActiveSheet;
+            var button = sheet.Shapes.Cast<Excel.Shape>().Single();
+            Assert.Contains("HighlightOver100", button.OnAction);
+            Assert.Equal("Highlight", button.TextFrame.Characters().Text);
+        }
+
+        [Fact]
+        public void QuickItemGoesStraightToTheInsertDialogAndInsertsCodeOnly()
+        {
+            var wb = TestHost.NewWorkbook();
+            TestHost.Click("lp-rows-delete-blank");
+            var loops = TestHost.OpenForm<FrmLoops>();
+            Assert.True(loops == null || !loops.Visible);
+
+            Insert("optCodeOnly");
+            var code = TestHost.Code(wb, "modAutoMacro");
+            Assert.Contains("For ", code);
+            Assert.Contains(".Delete", code);
+            Assert.Empty(((Excel.Worksheet)wb.ActiveSheet).Shapes.Cast<Excel.Shape>());
+        }
+
+        [Fact]
+        public void SelectOnceAsksForSheetsAndTheMacroGoesIntoWorkbookOpen()
+        {
+            var wb = TestHost.NewWorkbook("Jan", "Feb", "Mar");
+            TestHost.OnDialog = f =>
+            {
+                if (f is FrmSelectSheets)
+                {
+                    Field<ListBox>(f, "lstSheet").SelectedItem = "Feb";
+                }
+            };
+            try
+            {
+                var loops = OpenLoops("lp-sheets-protect-selectonce");
+                Assert.Equal((int)rbnAutoMacro.Utils.Enum_Criteria_Item_Sheet.SheetByName, loops.IndexOfCriteria);
+                Assert.Contains("Feb", loops.GeneratedCode);
+
+                Call(loops, "BtnInsertAsMacro_Click");
+                var proc = TestHost.OpenForm<FrmCustomProc>();
+                Field<RadioButton>(proc, "optEvent").Checked = true;
+                Field<ComboBox>(proc, "cbxEvent").SelectedIndex = (int)rbnAutoMacro.Utils.Enum_Object_Event.Workbook_Open;
+                Call(proc, "BtnInsert_Click");
+            }
+            finally { TestHost.OnDialog = null; }
+
+            var code = TestHost.Code(wb, "ThisWorkbook");
+            Assert.Contains("Private Sub Workbook_Open()", code);
+            Assert.Contains(".Protect", code);
+        }
+    }
+}
