@@ -1,4 +1,6 @@
 using System.Globalization;
+using System.Linq;
+using AddinExpress.MSO;
 using System.Threading;
 using rbnAutoMacro.MultiLang;
 using Xunit;
@@ -29,13 +31,26 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.Equal("Entry must be a cell", InCulture(cultureName, 858, "Entry must be a cell"));
         }
 
-        [Theory]
-        [InlineData(229, "Language", "Sprache")]
-        [InlineData(1059, "Macro Builder", "Makro-Generator")]
-        public void TranslatedIdInGermanGivesTheGermanText(int id, string english, string german)
+        [Fact]
+        public void ChoosingGermanReCaptionsTheRibbonAndIsKeptForTheNextStart()
         {
-            Assert.Equal(german, InCulture("de-DE", id, english));
-            Assert.Equal(english, InCulture("en-US", id, english));
+            var dropdown = TestHost.Controls().OfType<ADXRibbonDropDown>().Single();
+            try
+            {
+                dropdown.RaiseSelect(1);
+                Assert.Equal("Sprache", dropdown.Caption);
+                Assert.Equal("Kopieren+Einfügen-Generator", TestHost.Button("button_copypaste_builder").Caption);
+
+                // The next start reads the kept choice and builds the custom menus in German.
+                var next = new AddinModule();
+                var menus = next.RibbonTabs.SelectMany(t => t.Controls.OfType<ADXRibbonGroup>()).SelectMany(g => g.Controls.OfType<ADXRibbonMenu>());
+                Assert.Contains(menus, m => m.Caption == "Zellen");
+            }
+            finally
+            {
+                dropdown.RaiseSelect(0);
+            }
+            Assert.Equal("Language", dropdown.Caption);
         }
     }
 }

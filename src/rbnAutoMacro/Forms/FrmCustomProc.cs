@@ -927,7 +927,7 @@ namespace rbnAutoMacro.Forms
             if (FormType == Enum_Form_Type.FrmSelectBoxBuilder)
             {
                 string strFormName = connect.CreateUserFormForSelectBox();
-                strMyCode = strFormName + ".Show";
+                strMyCode = (bHasSetting ? strDisableVal + Environment.NewLine : "") + "    " + strFormName + ".Show";
             }
 
             strMyCode = bHasSetting ? strMyCode + Environment.NewLine + Environment.NewLine + strEnableVal : strMyCode;
