@@ -119,5 +119,109 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.Contains("Private Sub Workbook_Open()", code);
             Assert.Contains(".Protect", code);
         }
+
+        [Fact]
+        public void ShapeWayOutSetsTheSelectedShapesOnAction()
+        {
+            var wb = TestHost.NewWorkbook();
+            var sheet = (Excel.Worksheet)wb.ActiveSheet;
+            var shape = sheet.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 10, 10, 80, 30);
+            ((Excel.ShapeClass)shape).Select();
+            OpenLoops("lp-cells-highlight-value");
+            Call(TestHost.OpenForm<FrmLoops>(), "BtnInsertAsMacro_Click");
+            Insert("optShape", "OnMyShape");
+
+            Assert.Contains("Sub OnMyShape()", TestHost.Code(wb, "modAutoMacro"));
+            Assert.Contains("OnMyShape", shape.OnAction);
+        }
+
+        [Fact]
+        public void RunOneTimeRunsTheMacroFromATemporaryModuleAndRemovesIt()
+        {
+            var wb = TestHost.NewWorkbook();
+            var loops = OpenLoops("lp-cells-highlight-value");
+            int nComponents = wb.VBProject.VBComponents.Count;
+            Call(loops, "BtnRunOneTime_Click");
+
+            Assert.Equal(wb.Name + "!MacroOneTime", TestHost.App.RunLog.Last());
+            Assert.Equal(nComponents, wb.VBProject.VBComponents.Count);
+        }
+
+        [Theory]
+        [InlineData("lp-rows-highlight-even", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_RowsAndColumns.nth, "3", "iRow.Row Mod 3 = 0")]
+        [InlineData("lp-columns-delete-blank", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_RowsAndColumns.nth, "4", "iCol.Column Mod 4 = 0")]
+        [InlineData("lp-rows-delete-value", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_RowsAndColumns.Value, "2", "iRow.Cells(1, 2) = ")]
+        [InlineData("lp-cells-highlight-value", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_Cell.Odd, "", "Cell.Row Mod 2 = 1")]
+        public void CriteriaFollowTheLoopType(string id, int nCriteria, string nth, string expected)
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops(id);
+            var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
+            loops.EnableCriteria = true;
+            criteria.CrtIndex = nCriteria;
+            criteria.CrtNth = nth;
+            Call(loops, "BtnInsertAsMacro_Click");
+            TestHost.OpenForm<FrmCustomProc>().Hide();
+            Assert.Contains(expected, loops.GeneratedCode);
+        }
+
+        [Fact]
+        public void MatchActionsPairsEachActionWithItsOwnRule()
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops("lp-cells-highlight-value");
+            Field<CheckBox>(loops, "chkCriteria2").Checked = true;
+            Field<LoopCriteria>(loops, "loopCriteria2").CrtIndex = (int)rbnAutoMacro.Utils.Enum_Criteria_Item_Cell.Even;
+            Field<LoopAction>(loops, "loopAction2").ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_Cell.ClearContents;
+
+            Field<CheckBox>(loops, "chkMatchAction").Checked = true;
+            Assert.Contains("ElseIf Cell.Row Mod 2 = 0 Then", loops.GeneratedCode);
+            Field<CheckBox>(loops, "chkMatchAction").Checked = false;
+            Assert.Contains("And Cell.Row Mod 2 = 0", loops.GeneratedCode);
+            Assert.DoesNotContain("ElseIf", loops.GeneratedCode);
+        }
+
+        [Fact]
+        public void SaveHelperIsAppendedOnceHoweverOftenItIsNeeded()
+        {
+            var wb = TestHost.NewWorkbook();
+            for (int i = 0; i < 2; i++)
+            {
+                TestHost.Click("lp-sheets-saveaspdf-allsheets");
+                Insert("optCodeOnly");
+            }
+            var code = TestHost.Code(wb, "modAutoMacro");
+            Assert.Single(code.Split('\n'), l => l.Trim().StartsWith("Function SaveSheet("));
+        }
+
+        [Theory]
+        [InlineData("", "You must enter 'Button Text' and 'Macro Name'.")]
+        [InlineData("Taken", "already used")]
+        public void InsertDialogRefusesAMissingOrTakenMacroName(string name, string message)
+        {
+            var wb = TestHost.NewWorkbook();
+            var module = wb.VBProject.VBComponents.Add(Microsoft.Vbe.Interop.vbext_ComponentType.vbext_ct_StdModule);
+            module.CodeModule.AddFromString("Sub Taken()\r\nEnd Sub");
+            int nDialogs = TestHost.Dialogs.Count;
+            OpenLoops("lp-cells-highlight-value");
+            Call(TestHost.OpenForm<FrmLoops>(), "BtnInsertAsMacro_Click");
+            Insert("optButton", name, "Go");
+
+            TestHost.WaitFor(() => TestHost.Dialogs.Count > nDialogs);
+            Assert.Contains(message, TestHost.Dialogs.Last());
+            Assert.Empty(((Excel.Worksheet)wb.ActiveSheet).Shapes.Cast<Excel.Shape>());
+            TestHost.OpenForm<FrmCustomProc>().Hide();
+        }
+
+        [Fact]
+        public void InsertDialogStripsInvalidCharactersFromTheMacroName()
+        {
+            var wb = TestHost.NewWorkbook();
+            OpenLoops("lp-cells-highlight-value");
+            Call(TestHost.OpenForm<FrmLoops>(), "BtnInsertAsMacro_Click");
+            Insert("optButton", "1st Bad-Name!", "Go");
+
+            Assert.Contains("Sub stBadName()", TestHost.Code(wb, "modAutoMacro"));
+        }
     }
 }

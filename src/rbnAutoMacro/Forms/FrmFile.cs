@@ -334,7 +334,7 @@ namespace rbnAutoMacro.Forms
             {
                 strError = MultiLang.ml.ml_string(6324, "'Macro Name' must start with a letter and hold only letters, digits and underscores.");
             }
-            else if (bCheckName && connect.IsMacroNameExist(MacroName))
+            else if (bCheckName && connect.GetListProcedures().Exists(p => string.Equals(p, MacroName, StringComparison.OrdinalIgnoreCase)))
             {
                 strError = MultiLang.ml.ml_string(6325, "A macro of that name exists already. Please enter another name.");
             }
