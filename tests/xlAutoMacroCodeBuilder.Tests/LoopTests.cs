@@ -61,7 +61,8 @@ namespace xlAutoMacroCodeBuilder.Tests
             var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
             criteria.CrtValue = "100";
             Field<ComboBox>(criteria, "cbxComparison").SelectedIndex = (int)rbnAutoMacro.Utils.Enum_Comparison_Value.Large;
-            Assert.Contains("> 100", loops.GeneratedCode);
+            // Rules 2 and 3 stay out until they are ticked.
+            Assert.Contains("If Cell.Value > 100 Then", loops.GeneratedCode);
 
             Call(loops, "BtnInsertAsMacro_Click");
             Insert("optButton", "HighlightOver100", "Highlight");
