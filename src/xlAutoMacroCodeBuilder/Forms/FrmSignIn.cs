@@ -6,11 +6,7 @@ namespace xlAutoMacroCodeBuilder.Forms
     /// The sign-in dialog whose result decides whether Start Trial goes on. The add-in only reads
     /// its DialogResult; no sign-in service exists, so the dialog holds nothing else.
     /// </summary>
-    public partial class FrmSignIn : Form
+    public class FrmSignIn : Form
     {
-        public FrmSignIn()
-        {
-            InitializeComponent();
-        }
     }
 }

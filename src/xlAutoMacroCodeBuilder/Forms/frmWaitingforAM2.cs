@@ -6,11 +6,7 @@ namespace xlAutoMacroCodeBuilder.Forms
     /// Second waiting window for AutoMacro for VBE. The add-in only declares a field of this type
     /// and never creates it, so the form holds nothing else.
     /// </summary>
-    public partial class frmWaitingforAM2 : Form
+    public class frmWaitingforAM2 : Form
     {
-        public frmWaitingforAM2()
-        {
-            InitializeComponent();
-        }
     }
 }
