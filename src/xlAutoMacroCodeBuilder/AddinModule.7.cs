@@ -456,8 +456,6 @@ namespace xlAutoMacroCodeBuilder {
             Excel.Range rngRowsToHide = null;
             rngRowsToHide = (Excel.Range)shtEmailSender.Rows["20:23"];
 
-            rngRowsToHide.Rows.Hidden = true;
-
             if (rngRowToHide != null) Marshal.ReleaseComObject(rngRowToHide);
             if (rngRowsToHide != null) Marshal.ReleaseComObject(rngRowsToHide);
 

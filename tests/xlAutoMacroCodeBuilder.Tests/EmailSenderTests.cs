@@ -31,7 +31,6 @@ namespace xlAutoMacroCodeBuilder.Tests
                 Assert.False((bool)ws.get_Range(strCell).Locked, strCell);
             Assert.True((bool)ws.get_Range("B4").Locked);
             Assert.True((bool)((Excel.Range)ws.Rows["17"]).Hidden);
-            Assert.True((bool)((Excel.Range)ws.Rows["20:23"]).Hidden);
             Assert.False((bool)((Excel.Range)ws.Rows["24"]).Hidden);
 
             // Every button's macro is a procedure of the sheet's own module, named through its CodeName.
