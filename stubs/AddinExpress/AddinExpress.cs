@@ -70,7 +70,6 @@ namespace AddinExpress.MSO
 
     public enum ADXRibbonXControlSize
     {
-        RibbonXControlSizeRegular = 0,
         RibbonXControlSizeLarge = 1,
     }
 
@@ -79,7 +78,6 @@ namespace AddinExpress.MSO
     /// </summary>
     public interface IRibbonControl
     {
-        string Id { get; }
     }
 
     public delegate void ADXRibbonOnAction_EventHandler(object sender, IRibbonControl control, bool pressed);
@@ -88,8 +86,6 @@ namespace AddinExpress.MSO
 
     internal class RibbonControl : IRibbonControl
     {
-        public RibbonControl(string id) { Id = id; }
-        public string Id { get; private set; }
     }
 
     /// <summary>
@@ -133,8 +129,6 @@ namespace AddinExpress.MSO
     {
         private readonly List<ADXRibbonCustomControl> _list = new List<ADXRibbonCustomControl>();
 
-        public int Count { get { return _list.Count; } }
-
         public ADXRibbonCustomControl this[int index] { get { return _list[index]; } }
 
         public int Add(ADXRibbonCustomControl control)
@@ -175,7 +169,7 @@ namespace AddinExpress.MSO
         public void RaiseClick()
         {
             if (OnClick != null)
-                OnClick(this, new RibbonControl(Id), false);
+                OnClick(this, new RibbonControl(), false);
         }
     }
 
@@ -210,7 +204,7 @@ namespace AddinExpress.MSO
         public void RaiseSelect(int index)
         {
             if (OnAction != null)
-                OnAction(this, new RibbonControl(Id), _items[index].Id, index);
+                OnAction(this, new RibbonControl(), _items[index].Id, index);
         }
     }
 
@@ -232,8 +226,6 @@ namespace AddinExpress.MSO
     public class ADXRibbonItems : IEnumerable<ADXRibbonItem>
     {
         private readonly List<ADXRibbonItem> _list = new List<ADXRibbonItem>();
-
-        public int Count { get { return _list.Count; } }
 
         public ADXRibbonItem this[int index] { get { return _list[index]; } }
 

@@ -65,8 +65,6 @@ namespace LogicNP.CryptoLicensing
 
         public void ResetStatus() { }
 
-        public bool ValidateSignature() { return false; }
-
         public bool IsEvaluationLicense() { return false; }
 
         public bool IsEvaluationExpired() { return false; }

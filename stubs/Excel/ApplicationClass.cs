@@ -1,8 +1,6 @@
 // Part of the Excel stand-in (an in-memory Excel): the application, its workbooks, windows and command bars.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
@@ -303,11 +301,6 @@ namespace Microsoft.Office.Interop.Excel
             }
             return _app._lstWorkbooks[nIndex - 1];
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _app._lstWorkbooks.ToArray().GetEnumerator();
-        }
     }
 
     /// <summary>Excel's windows: one per workbook, the active one first.</summary>
@@ -431,10 +424,10 @@ namespace Microsoft.Office.Interop.Excel
             _app.VBEMainWindowVisible = true;
         }
 
-        /// <summary>The command's icon: here a blank (transparent) bitmap of the asked size.</summary>
+        /// <summary>The command's icon: the stand-in has no icons, so a picture with no image.</summary>
         public IPictureDisp GetImageMso(string idMso, int Width, int Height)
         {
-            return new StdPictureClass(new Bitmap(Width, Height));
+            return new StdPictureClass();
         }
     }
 }

@@ -98,7 +98,7 @@ namespace Microsoft.Office.Interop.Excel
         string Name { get; }
     }
 
-    public interface Names : IEnumerable
+    public interface Names
     {
         int Count { get; }
         Name Item(object Index = null, object IndexLocal = null, object RefersTo = null);
@@ -205,7 +205,7 @@ namespace Microsoft.Office.Interop.Excel
         string NameLocal { get; }
     }
 
-    public interface Styles : IEnumerable
+    public interface Styles
     {
         int Count { get; }
         Style this[object Index] { get; }
@@ -248,7 +248,7 @@ namespace Microsoft.Office.Interop.Excel
         VBProject VBProject { get; }
     }
 
-    public interface Workbooks : IEnumerable
+    public interface Workbooks
     {
         int Count { get; }
         [System.Runtime.CompilerServices.IndexerName("_Default")]
@@ -282,8 +282,6 @@ namespace Microsoft.Office.Interop.Excel
         xlEdgeTop = 8,
         xlEdgeBottom = 9,
         xlEdgeRight = 10,
-        xlInsideVertical = 11,
-        xlInsideHorizontal = 12,
     }
 
     public enum XlFormControl

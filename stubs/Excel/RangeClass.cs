@@ -348,12 +348,6 @@ namespace Microsoft.Office.Interop.Excel
             set { SetFormat("Locked", Convert.ToBoolean(value)); }
         }
 
-        /// <summary>Whether the first cell lies in merged cells (Excel's MergeCells).</summary>
-        public bool MergeCells
-        {
-            get { return _sheet._lstMerged.Exists(area => area.Contains(First.Row1, First.Column1)); }
-        }
-
         /// <summary>Offset[rows, columns]: Excel's indexed property Range.Offset.</summary>
         public RangeOffset Offset
         {
@@ -511,17 +505,6 @@ namespace Microsoft.Office.Interop.Excel
         public void set_Value(object RangeValueDataType, object value)
         {
             SetValue(value);
-        }
-
-        /// <summary>Selects the range (Excel's Range.Select); its sheet must be the active one. The first cell becomes the active cell.</summary>
-        public void Select()
-        {
-            if (_sheet._workbook._app.ActiveWorksheet != _sheet)
-            {
-                throw ExcelErrors.Fail("Select method of Range class failed");
-            }
-            _sheet._selection = this;
-            _sheet._activeCell = new RangeClass(_sheet, new Area(First.Row1, First.Column1, First.Row1, First.Column1));
         }
 
         object IFormatTarget.GetFormat(params string[] arrKeys)

@@ -61,7 +61,6 @@ namespace Microsoft.Vbe.Interop
 
     public enum vbext_ComponentType
     {
-        vbext_ct_ClassModule = 2,
         vbext_ct_Document = 100,
         vbext_ct_MSForm = 3,
         vbext_ct_StdModule = 1,

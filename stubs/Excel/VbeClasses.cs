@@ -28,9 +28,6 @@ namespace Microsoft.Vbe.Interop
         {
             get { return new VbeWindowClass(_app); }
         }
-
-        /// <summary>The component last activated (VBComponent.Activate).</summary>
-        public VBComponent SelectedVBComponent { get; internal set; }
     }
 
     /// <summary>The VBA editor's main window; it shows while ApplicationClass.VBEMainWindowVisible is true.</summary>
@@ -53,14 +50,7 @@ namespace Microsoft.Vbe.Interop
     /// <summary>The VBA project of a workbook.</summary>
     public class VBProjectClass : VBProject
     {
-        internal readonly WorkbookClass _workbook;
-        internal readonly VBComponentsClass _components;
-
-        internal VBProjectClass(WorkbookClass workbook)
-        {
-            _workbook = workbook;
-            _components = new VBComponentsClass(this);
-        }
+        internal readonly VBComponentsClass _components = new VBComponentsClass();
 
         public VBComponents VBComponents
         {
@@ -71,20 +61,14 @@ namespace Microsoft.Vbe.Interop
     /// <summary>The components of a project: ThisWorkbook, one document per sheet, then the modules and forms added.</summary>
     public class VBComponentsClass : VBComponents
     {
-        internal readonly VBProjectClass _project;
         internal readonly List<VBComponentClass> _lstComponents = new List<VBComponentClass>();
-
-        internal VBComponentsClass(VBProjectClass project)
-        {
-            _project = project;
-        }
 
         public int Count
         {
             get { return _lstComponents.Count; }
         }
 
-        /// <summary>A new standard module "ModuleN", class "ClassN" or UserForm "UserFormN" (N the lowest number free), as the VBA editor names them.</summary>
+        /// <summary>A new standard module "ModuleN" or UserForm "UserFormN" (N the lowest number free), as the VBA editor names them.</summary>
         public VBComponent Add(vbext_ComponentType ComponentType)
         {
             string strBase;
@@ -92,9 +76,6 @@ namespace Microsoft.Vbe.Interop
             {
                 case vbext_ComponentType.vbext_ct_StdModule:
                     strBase = "Module";
-                    break;
-                case vbext_ComponentType.vbext_ct_ClassModule:
-                    strBase = "Class";
                     break;
                 case vbext_ComponentType.vbext_ct_MSForm:
                     strBase = "UserForm";
@@ -207,10 +188,9 @@ namespace Microsoft.Vbe.Interop
 
         public vbext_ComponentType Type { get; }
 
-        /// <summary>Shows the component in the editor: it becomes the VBE's SelectedVBComponent.</summary>
+        /// <summary>Shows the component in the editor; no editor window is drawn here.</summary>
         public void Activate()
         {
-            _components._project._workbook._app._vbe.SelectedVBComponent = this;
         }
     }
 
@@ -278,14 +258,9 @@ namespace Microsoft.Vbe.Interop
     }
 
     /// <summary>The controls on a UserForm.</summary>
-    public class UserFormControls : IEnumerable
+    public class UserFormControls
     {
         private readonly List<UserFormControl> _lstControls = new List<UserFormControl>();
-
-        public int Count
-        {
-            get { return _lstControls.Count; }
-        }
 
         /// <summary>
         /// Adds a control of the ProgID ("Forms.Label.1", "Forms.ListBox.1", "Forms.CommandButton.1", ...),
@@ -306,7 +281,6 @@ namespace Microsoft.Vbe.Interop
             }
             UserFormControl control = new UserFormControl
             {
-                ProgId = bstrProgID,
                 Name = strName,
                 Width = 72,
                 Height = strType == "ListBox" ? 72 : strType == "CommandButton" ? 24 : 18,
@@ -326,17 +300,11 @@ namespace Microsoft.Vbe.Interop
             }
             return _lstControls[nIndex - 1];
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _lstControls.ToArray().GetEnumerator();
-        }
     }
 
     /// <summary>A control on a UserForm, with the properties the add-in sets (in points).</summary>
     public class UserFormControl
     {
-        public string ProgId { get; internal set; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public float Left { get; set; }
@@ -555,10 +523,6 @@ namespace Microsoft.Vbe.Interop
     public class CodePaneClass : CodePane
     {
         private readonly CodeModuleClass _codeModule;
-        private int _nStartLine = 1;
-        private int _nStartColumn = 1;
-        private int _nEndLine = 1;
-        private int _nEndColumn = 1;
 
         internal CodePaneClass(CodeModuleClass codeModule)
         {
@@ -570,21 +534,10 @@ namespace Microsoft.Vbe.Interop
             get { return _codeModule; }
         }
 
+        /// <summary>Nobody types in the editor here, so the caret stays where a new window puts it: line 1, column 1.</summary>
         public void GetSelection(out int StartLine, out int StartColumn, out int EndLine, out int EndColumn)
         {
-            StartLine = _nStartLine;
-            StartColumn = _nStartColumn;
-            EndLine = _nEndLine;
-            EndColumn = _nEndColumn;
-        }
-
-        /// <summary>Places the selection (the VBE's CodePane.SetSelection).</summary>
-        public void SetSelection(int StartLine, int StartColumn, int EndLine, int EndColumn)
-        {
-            _nStartLine = StartLine;
-            _nStartColumn = StartColumn;
-            _nEndLine = EndLine;
-            _nEndColumn = EndColumn;
+            StartLine = StartColumn = EndLine = EndColumn = 1;
         }
     }
 }

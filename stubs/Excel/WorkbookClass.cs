@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.Excel
             Names = new NamesClass();
             Styles = new StylesClass();
             _window = new WindowClass(this);
-            _vbProject = new VBProjectClass(this);
+            _vbProject = new VBProjectClass();
             _thisWorkbook = _vbProject._components.AddComponent(vbext_ComponentType.vbext_ct_Document, "ThisWorkbook");
             _activeSheet = NewSheet(0);
         }
@@ -180,10 +180,10 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    /// <summary>The defined names of a workbook, kept in alphabetical order as Excel lists them.</summary>
+    /// <summary>The defined names of a workbook. A new workbook has none, and nothing here defines one.</summary>
     public class NamesClass : Names
     {
-        private readonly List<NameClass> _lstNames = new List<NameClass>();
+        private readonly List<Name> _lstNames = new List<Name>();
 
         public int Count
         {
@@ -200,40 +200,6 @@ namespace Microsoft.Office.Interop.Excel
             }
             return _lstNames[nIndex - 1];
         }
-
-        /// <summary>Adds (or redefines) a name, e.g. Add("Prices", "=Sheet1!$A$1:$A$10") (Excel's Names.Add).</summary>
-        public Name Add(string Name, string RefersTo)
-        {
-            int nIndex = ExcelErrors.Find(_lstNames, Name, nm => nm.Name);
-            if (nIndex > 0)
-            {
-                _lstNames.RemoveAt(nIndex - 1);
-            }
-            NameClass name = new NameClass(Name, RefersTo);
-            int nPosition = _lstNames.FindIndex(nm => string.Compare(nm.Name, Name, StringComparison.OrdinalIgnoreCase) > 0);
-            _lstNames.Insert(nPosition < 0 ? _lstNames.Count : nPosition, name);
-            return name;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _lstNames.ToArray().GetEnumerator();
-        }
-    }
-
-    /// <summary>A defined name and the formula it refers to.</summary>
-    public class NameClass : Name
-    {
-        internal NameClass(string strName, string strRefersTo)
-        {
-            Name = strName;
-            RefersTo = strRefersTo;
-        }
-
-        public string Name { get; }
-
-        /// <summary>The formula the name stands for, e.g. "=Sheet1!$A$1".</summary>
-        public string RefersTo { get; }
     }
 
     /// <summary>The cell styles of a workbook: the built-in ones of a new workbook, in Excel's (alphabetical) order.</summary>
@@ -276,11 +242,6 @@ namespace Microsoft.Office.Interop.Excel
                 }
                 return _lstStyles[nIndex - 1];
             }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _lstStyles.ToArray().GetEnumerator();
         }
     }
 

@@ -284,60 +284,19 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    /// <summary>The hyperlinks of a sheet.</summary>
+    /// <summary>The hyperlinks of a sheet. Nothing here follows a hyperlink or reads one back, so Add keeps none.</summary>
     public class HyperlinksClass : Hyperlinks
     {
-        private readonly List<HyperlinkClass> _lstLinks = new List<HyperlinkClass>();
-
-        public int Count
-        {
-            get { return _lstLinks.Count; }
-        }
-
         public dynamic Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null)
         {
-            HyperlinkClass link = new HyperlinkClass
-            {
-                Anchor = Anchor,
-                Address = Address,
-                SubAddress = ExcelErrors.IsMissing(SubAddress) ? "" : SubAddress.ToString(),
-                ScreenTip = ExcelErrors.IsMissing(ScreenTip) ? "" : ScreenTip.ToString(),
-                TextToDisplay = ExcelErrors.IsMissing(TextToDisplay) ? "" : TextToDisplay.ToString(),
-            };
-            _lstLinks.Add(link);
-            return link;
+            return null;
         }
-
-        /// <summary>The hyperlink at that 1-based index.</summary>
-        public HyperlinkClass Item(int Index)
-        {
-            if (Index < 1 || Index > _lstLinks.Count)
-            {
-                throw ExcelErrors.BadIndex(Index);
-            }
-            return _lstLinks[Index - 1];
-        }
-    }
-
-    /// <summary>A hyperlink: the shape or range it sits on (Anchor) and where it leads.</summary>
-    public class HyperlinkClass
-    {
-        public object Anchor { get; internal set; }
-        public string Address { get; internal set; }
-        public string SubAddress { get; internal set; }
-        public string ScreenTip { get; internal set; }
-        public string TextToDisplay { get; internal set; }
     }
 
     /// <summary>The OLE (ActiveX) objects of a sheet.</summary>
     public class OLEObjectsClass : OLEObjects
     {
         private readonly List<OLEObjectClass> _lstObjects = new List<OLEObjectClass>();
-
-        public int Count
-        {
-            get { return _lstObjects.Count; }
-        }
 
         /// <summary>Adds an object of the ProgID ClassType (e.g. "Forms.CommandButton.1").</summary>
         public OLEObject Add(object ClassType = null, object Filename = null, object Link = null, object DisplayAsIcon = null, object IconFileName = null, object IconIndex = null, object IconLabel = null, object Left = null, object Top = null, object Width = null, object Height = null)
@@ -352,7 +311,6 @@ namespace Microsoft.Office.Interop.Excel
             }
             OLEObjectClass ole = new OLEObjectClass
             {
-                ProgId = strProgId,
                 Name = strType + nName,
                 Placement = XlPlacement.xlMoveAndSize,
                 Left = ExcelErrors.IsMissing(Left) ? 0 : Convert.ToDouble(Left),
@@ -375,10 +333,9 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    /// <summary>An OLE object on a sheet: its ProgID, name ("CommandButton1", as Excel names it), position, size and placement.</summary>
+    /// <summary>An OLE object on a sheet: its name ("CommandButton1", as Excel names it), position, size and placement.</summary>
     public class OLEObjectClass : OLEObject
     {
-        public string ProgId { get; internal set; }
         public string Name { get; internal set; }
         public double Height { get; set; }
         public double Left { get; set; }

@@ -1,7 +1,5 @@
 // Stand-in for OLE Automation (stdole): the picture type returned by CommandBars.GetImageMso.
 // Part of the Excel stand-in.
-using System.Drawing;
-
 namespace stdole
 {
     public interface IPictureDisp
@@ -9,17 +7,11 @@ namespace stdole
     }
 
     /// <summary>
-    /// A picture object as CommandBars.GetImageMso returns it. Stand-in only: Image holds the bitmap
-    /// (the stand-in has no icons of its own, so it is a blank one of the asked size).
+    /// A picture object as CommandBars.GetImageMso returns it. The stand-in has no icons, so it holds
+    /// no image.
     /// </summary>
     public class StdPictureClass : IPictureDisp
     {
-        public StdPictureClass(Image image)
-        {
-            Image = image;
-        }
-
-        public Image Image { get; }
     }
 }
 
