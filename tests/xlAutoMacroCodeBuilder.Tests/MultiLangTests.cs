@@ -42,7 +42,11 @@ namespace xlAutoMacroCodeBuilder.Tests
                 Assert.Equal("Kopieren+Einfügen-Generator", TestHost.Button("button_copypaste_builder").Caption);
 
                 // The next start reads the kept choice and builds the custom menus in German.
+                System.Func<int> refusals = () => { lock (TestHost.Dialogs) return TestHost.Dialogs.Count(d => d.Contains("License not valid")); };
+                int nRefusals = refusals();
                 var next = new AddinModule();
+                // Its licence check ends in its own refusal, which is closed before the next test.
+                TestHost.WaitFor(() => refusals() > nRefusals);
                 var menus = next.RibbonTabs.SelectMany(t => t.Controls.OfType<ADXRibbonGroup>()).SelectMany(g => g.Controls.OfType<ADXRibbonMenu>());
                 Assert.Contains(menus, m => m.Caption == "Zellen");
             }
