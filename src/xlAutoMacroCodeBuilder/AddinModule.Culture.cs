@@ -34,9 +34,10 @@ namespace xlAutoMacroCodeBuilder
         /// <summary>
         /// Switches the add-in to the culture cultureName ("en-US", "de-DE", "fr", "es", "pt-br",
         /// "ko", "ja"): CultureName, CultureName2 (the two-letter code that picks the menu-xx
-        /// captions of CustomMenu.xml, "en" the plain menu), Language and this thread's UI culture,
-        /// which MultiLang follows. The choice is kept in the registry for the next start. A culture
-        /// in none of the ribbon's languages falls back to English.
+        /// captions of CustomMenu.xml, "en" the plain menu), Language and the UI culture, which
+        /// MultiLang follows, of this thread and of the threads started later (the licence check's
+        /// dialogs run on its worker thread). The choice is kept in the registry for the next start.
+        /// A culture in none of the ribbon's languages falls back to English.
         /// </summary>
         public void SetCultureName(string cultureName)
         {
@@ -71,6 +72,7 @@ namespace xlAutoMacroCodeBuilder
             CultureName2 = ci.TwoLetterISOLanguageName;
             Language = language;
             Thread.CurrentThread.CurrentUICulture = ci;
+            CultureInfo.DefaultThreadCurrentUICulture = ci;
 
             RegEdit.SetCultureInfo(cultureName);
         }

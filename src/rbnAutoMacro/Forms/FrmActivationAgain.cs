@@ -21,12 +21,12 @@ namespace rbnAutoMacro.Forms
         }
 
         /// <summary>
-        /// The licence still runs for remainDays, so it stays activated; a new code that is
-        /// accepted replaces that with the new licence's state.
+        /// The add-in keeps the state its licence check gave it; a new code that is accepted
+        /// replaces that with the new licence's state.
         /// </summary>
         public void ShowDlg(int remainDays)
         {
-            bActivated = remainDays >= 0;
+            bActivated = AddinModule.CurrentInstance != null && AddinModule.CurrentInstance.bActivated;
             lblMessage.Text = string.Format(MultiLang.ml.ml_string(6440, "Your AutoMacro license expires in {0} days. Renew it to keep using AutoMacro."), remainDays);
             ShowDialog();
         }

@@ -3,8 +3,9 @@ using System;
 namespace rbnAutoMacro.Utils
 {
     /// <summary>
-    /// Counts down a span of time on a Windows Forms timer, so TimeChanged is raised on the UI
-    /// thread every StepMs milliseconds until the time is up (the last call has TimeLeft zero).
+    /// Counts down a span of time on a Windows Forms timer, so TimeChanged is raised on the thread
+    /// of the form that created it every StepMs milliseconds until the time is up (the last call
+    /// has TimeLeft zero).
     /// </summary>
     public class CountDownTimer
     {
