@@ -431,7 +431,7 @@ namespace rbnAutoMacro.Forms
         private bool IsDeleteAction(int nIndex)
         {
             // Returns true only for RowDelete or ColumnDelete on a cell, row or column loop, or
-            // for the Delete or Close workbook action indices on a named-range loop. Any nIndex
+            // for Delete or DeleteError on a named-range loop. Any nIndex
             // other than 1 or 2 returns false.
             var bIsDeleteAction = false;
 
@@ -840,7 +840,7 @@ namespace rbnAutoMacro.Forms
                     strCode = StringUtils.AddCode(strCode, $"{rng}.ClearContents", ns, 1);
                     break;
                 case Enum_Actions_Cell.CopyPaste:// -- Copy and Paste
-                    // Copy and Cut both paste into the range named by ActValue on sheet ActSheet,
+                    // The copy is pasted into the range named by ActValue on sheet ActSheet,
                     // held in rngStart. That variable must be declared elsewhere in the generated
                     // code.
                     strCode = StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + StringUtils.PutQuote(action.ActSheet) + ").Range(" + StringUtils.PutQuote(action.ActValue) + ")", ns, 1);

@@ -830,7 +830,7 @@ namespace rbnAutoMacro.UserCtrl
                         loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.RunMacro)
                 {
                     // LoadSubsAndFuncs calls into connect without a null check. SetConnect must
-                    // have run before a CallMacro action is laid out.
+                    // have run before a RunMacro action is laid out.
                     this.tblMain.ColumnStyles[CI_SubFunc].SizeType = SizeType.Percent;
                     this.tblMain.ColumnStyles[CI_SubFunc].Width = 60;
                     this.LoadSubsAndFuncs();

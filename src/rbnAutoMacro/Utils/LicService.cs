@@ -39,8 +39,8 @@ namespace rbnAutoMacro.Utils
         }
 
         /// <summary>
-        /// Records in LicenseInfo what license says about itself. Only a valid licence gives a
-        /// licence type: the ribbon's.
+        /// Records in LicenseInfo what license says about itself. A valid licence whose features
+        /// hold Feature5 is the ribbon's; any other licence has no licence type.
         /// </summary>
         public static void GetLicenseProperties(CryptoLicense license)
         {
@@ -49,8 +49,8 @@ namespace rbnAutoMacro.Utils
             LicenseInfo.bCurIsExpired = LicenseInfo.bIsEvaluationLicense ? license.IsEvaluationExpired() : (license.HasDateExpires && license.DateExpires < TimeUtils.Now);
             LicenseInfo.CurrentLicStatus = bValid ? LicStatus.Valid : LicStatus.Invalid;
             LicenseInfo.CurrentTierStatus = LicenseInfo.bIsEvaluationLicense ? TierStatus.Trial : (license.HasMachineCode ? TierStatus.MachineLock : TierStatus.Normal);
-            LicenseInfo.CurrentLicType = bValid ? LicType.Ribbon : LicType.Nothing;
-            LicenseInfo.bIsRibbon = bValid;
+            LicenseInfo.CurrentLicType = bValid && license.Features.HasFlag(LicenseFeatures.Feature5) ? LicType.Ribbon : LicType.Nothing;
+            LicenseInfo.bIsRibbon = LicenseInfo.CurrentLicType == LicType.Ribbon;
         }
 
         /// <summary>
