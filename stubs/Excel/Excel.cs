@@ -246,6 +246,7 @@ namespace Microsoft.Office.Interop.Excel
         Sheets Sheets { get; }
         Styles Styles { get; }
         VBProject VBProject { get; }
+        Sheets Worksheets { get; }
     }
 
     public interface Workbooks

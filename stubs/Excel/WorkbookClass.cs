@@ -60,6 +60,9 @@ namespace Microsoft.Office.Interop.Excel
 
         public Sheets Sheets { get; }
 
+        // This Excel holds worksheets only, so its worksheets are all of its sheets.
+        public Sheets Worksheets { get { return Sheets; } }
+
         public Styles Styles { get; }
 
         public VBProject VBProject

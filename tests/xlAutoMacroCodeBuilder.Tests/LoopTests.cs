@@ -57,12 +57,13 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.Equal((int)rbnAutoMacro.Utils.Enum_Actions_Cell.Highlight, loops.IndexOfAction);
             Assert.Equal((int)rbnAutoMacro.Utils.Enum_Criteria_Item_Cell.Value, loops.IndexOfCriteria);
 
-            Field<TextBox>(loops, "txtRange").Text = "A1:C10";
+            Field<TextBox>(loops, "txtRange").Text = "B2:C10";
             var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
             criteria.CrtValue = "100";
             Field<ComboBox>(criteria, "cbxComparison").SelectedIndex = (int)rbnAutoMacro.Utils.Enum_Comparison_Value.Large;
             // Rules 2 and 3 stay out until they are ticked.
             Assert.Contains("If Cell.Value > 100 Then", loops.GeneratedCode);
+            Assert.Contains("\"B2:", loops.GeneratedCode);
 
             Call(loops, "BtnInsertAsMacro_Click");
             Insert("optButton", "HighlightOver100", "Highlight");
@@ -110,6 +111,7 @@ namespace xlAutoMacroCodeBuilder.Tests
 
                 Call(loops, "BtnInsertAsMacro_Click");
                 var proc = TestHost.OpenForm<FrmCustomProc>();
+                Field<RadioButton>(proc, "optCodeOnly").Checked = true;
                 Field<RadioButton>(proc, "optEvent").Checked = true;
                 Field<ComboBox>(proc, "cbxEvent").SelectedIndex = (int)rbnAutoMacro.Utils.Enum_Object_Event.Workbook_Open;
                 Call(proc, "BtnInsert_Click");
@@ -223,6 +225,82 @@ namespace xlAutoMacroCodeBuilder.Tests
             Insert("optButton", "1st Bad-Name!", "Go");
 
             Assert.Contains("Sub stBadName()", TestHost.Code(wb, "modAutoMacro"));
+        }
+
+        [Theory]
+        [InlineData("lp-columns-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Column.Resize, false, "ColumnWidth = 12")]
+        [InlineData("lp-columns-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Column.Resize, true, "iCol.ColumnWidth = 12")]
+        [InlineData("lp-rows-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Row.Resize, false, "RowHeight = 12")]
+        [InlineData("lp-rows-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Row.Resize, true, "iRow.RowHeight = 12")]
+        [InlineData("lp-pivottables", (int)rbnAutoMacro.Utils.Enum_Actions_PivotTable.Refresh, false, "pvt.RefreshTable")]
+        [InlineData("lp-sheets-unhide-allsheets", (int)rbnAutoMacro.Utils.Enum_Actions_Sheet.FreezePanes, false, "ws.Activate")]
+        public void ActionCodeUsesWritableMembersOfTheLoopObject(string id, int nAction, bool bCriteria, string expected)
+        {
+            TestHost.NewWorkbook();
+            TestHost.Click(id);
+            var loops = TestHost.OpenForm<FrmLoops>();
+            loops.EnableCriteria = bCriteria;
+            var action = Field<LoopAction>(loops, "loopAction1");
+            action.ActIndex = nAction;
+            Field<TextBox>(action, "txtValue").Text = "12";
+            Call(loops, "BtnInsertAsMacro_Click");
+            TestHost.OpenForm<FrmCustomProc>().Hide();
+            Assert.Contains(expected, loops.GeneratedCode);
+            Assert.DoesNotContain(".Width =", loops.GeneratedCode);
+            Assert.DoesNotContain(".Height =", loops.GeneratedCode);
+        }
+
+        [Theory]
+        [InlineData((int)rbnAutoMacro.Utils.Enum_Comparison_Name.DoesNotEqual, "(ws.Name <> \"Jan\" And ws.Name <> \"Feb\")")]
+        [InlineData((int)rbnAutoMacro.Utils.Enum_Comparison_Name.Equals, "(ws.Name = \"Jan\" Or ws.Name = \"Feb\")")]
+        public void SeveralSheetNamesAreJoinedSoThatANegatedRuleExcludesThemAll(int nComparison, string expected)
+        {
+            TestHost.NewWorkbook("Jan", "Feb", "Mar");
+            var loops = OpenLoops("lp-sheets-unhide-allsheets");
+            loops.EnableCriteria = true;
+            var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
+            criteria.CrtIndex = (int)rbnAutoMacro.Utils.Enum_Criteria_Item_Sheet.SheetByName;
+            criteria.CrtValue = "Jan,Feb";
+            Field<ComboBox>(criteria, "cbxComparison").SelectedIndex = nComparison;
+            Assert.Contains(expected, loops.GeneratedCode);
+        }
+
+        [Fact]
+        public void MatchActionsWithOnlyAnAllSheetsRuleWritesNoEndIf()
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops("lp-sheets-unhide-allsheets");
+            loops.EnableCriteria = true;
+            Field<LoopCriteria>(loops, "loopCriteria1").CrtIndex = (int)rbnAutoMacro.Utils.Enum_Criteria_Item_Sheet.AllSheets;
+            Field<CheckBox>(loops, "chkMatchAction").Checked = true;
+            Assert.Contains("ws.Visible", loops.GeneratedCode);
+            Assert.DoesNotContain("End If", loops.GeneratedCode);
+        }
+
+        [Theory]
+        [InlineData("lp-rows-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Row.CopyPaste)]
+        [InlineData("lp-columns-delete-blank", (int)rbnAutoMacro.Utils.Enum_Actions_Column.CopyPaste)]
+        public void DeleteWithCopyPasteDeclaresTheIndexOnce(string id, int nCopyPaste)
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops(id);
+            loops.EnableCriteria = true;
+            Field<LoopAction>(loops, "loopAction2").ActIndex = nCopyPaste;
+            Assert.Contains("Set rngStart", loops.GeneratedCode);
+            Assert.Single(loops.GeneratedCode.Split('\n'), l => l.Contains("Dim i As Long"));
+        }
+
+        [Fact]
+        public void ColumnLoopRunsFromTheSelectedColumnToATwoLetterLastColumn()
+        {
+            var wb = TestHost.NewWorkbook();
+            var sheet = (Excel.Worksheet)wb.ActiveSheet;
+            sheet.get_Range("AA5").set_Value(Type.Missing, 1);
+            // The user has selected B1; the stand-in keeps the selection in a field of the sheet.
+            typeof(Excel.WorksheetClass).GetField("_selection", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sheet, sheet.get_Range("B1"));
+            var loops = OpenLoops("lp-columns-delete-blank");
+            Assert.Equal("B", Field<TextBox>(loops, "txtRange").Text);
+            Assert.Equal("AA", Field<ComboBox>(loops, "cbxEndCell").Text);
         }
     }
 }

@@ -114,6 +114,27 @@ namespace xlAutoMacroCodeBuilder.Tests
         }
 
         [Fact]
+        public void SelectBoxMacro_WithSettingsSwitchedOff_RestoresThemAfterTheShowCall()
+        {
+            Excel.Workbook wb = TestHost.NewWorkbook("Data");
+            FrmMsgBoxBuilder frm = OpenSelectBox();
+            SetRange(frm, "Data", "A1:A5");
+            Call(frm, "BtnInsert_Click");
+            Form cp = (Form)Get(TestHost.Addin, "dlgCustomProc");
+            Ctl<RadioButton>(cp, "optCodeOnly").Checked = true;
+            Ctl<CheckBox>(cp, "chkDisableAlerts").Checked = true;
+            Ctl<CheckBox>(cp, "chkDisableEvents").Checked = true;
+            Ctl<CheckBox>(cp, "chkDisableScreenUpdating").Checked = false;
+            Ctl<CheckBox>(cp, "chkDisableAutomaticCalculations").Checked = false;
+            Call(cp, "BtnInsert_Click");
+
+            string[] strLines = TestHost.Code(wb, "modAutoMacro").Split(new[] { "\r\n" }, StringSplitOptions.None).Select(l => l.Trim()).ToArray();
+            int nShow = Array.FindIndex(strLines, l => l.EndsWith(".Show"));
+            Assert.Equal(new[] { "Application.DisplayAlerts = False", "Application.EnableEvents = False", "" }, strLines.Skip(nShow - 3).Take(3));
+            Assert.Equal(new[] { "", "Application.DisplayAlerts = True", "Application.EnableEvents = True" }, strLines.Skip(nShow + 1).Take(3));
+        }
+
+        [Fact]
         public void SelectBoxOverSheets_WithAction_OnButton_RunsTheActionOnTheChosenSheets()
         {
             Excel.Workbook wb = TestHost.NewWorkbook("Jan", "Feb", "Mar");

@@ -887,7 +887,7 @@ namespace rbnAutoMacro.Forms
             if (chkDisableAlerts.Checked)
             {
                 strDisableVal = StringUtils.AddCode(strDisableVal, "Application.DisplayAlerts = " + "False", 4);
-                if (!chkDisableScreenUpdating.Checked && !chkDisableScreenUpdating.Checked)
+                if (!chkDisableEvents.Checked && !chkDisableScreenUpdating.Checked && !chkDisableAutomaticCalculations.Checked)
                 {
                     nBlankLines = 0;
                 }
@@ -903,7 +903,7 @@ namespace rbnAutoMacro.Forms
             if (chkDisableScreenUpdating.Checked)
             {
                 strDisableVal = StringUtils.AddCode(strDisableVal, "Application.ScreenUpdating = " + "False", 4);
-                if (!chkDisableScreenUpdating.Checked)
+                if (!chkDisableAutomaticCalculations.Checked)
                 {
                     nBlankLines = 0;
                 }
@@ -977,6 +977,10 @@ namespace rbnAutoMacro.Forms
                     string strMacroName = txtMacroName.Text.Trim();
                     connect.CreateMacroButton(strMyCode, strMacroName, strButtonText);
                     Visible = false;
+                }
+                else
+                {
+                    return;
                 }
             }
             else if (optShape.Checked == true)

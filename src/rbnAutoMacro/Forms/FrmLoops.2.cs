@@ -303,8 +303,8 @@ namespace rbnAutoMacro.Forms
         {
             loopCriteria2.Enabled = chkCriteria2.Checked;
 
-            // Only action 1 is checked for delete here, while ChkCriteria3 also checks action 2.
-            if (!IsDeleteAction(1))
+            // As in ChkCriteria3, a delete in action 1 or 2 keeps the later actions as they are.
+            if (!IsDeleteAction(1) && !IsDeleteAction(2))
             {
                 if (chkMatchAction.Checked)
                 {

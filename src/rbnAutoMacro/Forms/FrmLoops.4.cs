@@ -95,6 +95,8 @@ namespace rbnAutoMacro.Forms
                     strCode = strCode.AddCode(@"    SaveSheet(ws, ActiveWorkbook.Path,  "".xlsx""))", ns);
                     break;
                 case Utils.Enum_Actions_Sheet.FreezePanes:
+                    // As for UnFreezePanes, ws is activated first so that ActiveWindow shows it.
+                    strCode = strCode.AddCode("ws.Activate", ns);
                     strCode = strCode.AddCode("With ActiveWindow", ns);
                     // An existing freeze is cleared before the split is moved, then frozen again.
                     // ColOffset 2 and RowOffset 1 freeze the first two columns and the top row.
@@ -253,7 +255,7 @@ namespace rbnAutoMacro.Forms
                     strCode = strCode.AddCode("pvt.TableRange1.Select", ns);
                     break;
                 case Utils.Enum_Actions_PivotTable.Refresh:
-                    strCode = strCode.AddCode("pvt.TableRange1.Refresh", ns);
+                    strCode = strCode.AddCode("pvt.RefreshTable", ns);
                     break;
                 case Utils.Enum_Actions_PivotTable.RunMacro:
                     strCode = strCode.AddCode(action.Macro, ns);

@@ -159,8 +159,10 @@ namespace rbnAutoMacro.Forms
             }
             else
             {
-                // A comma-separated value becomes one name comparison per item, joined with Or.
-                // For example, "Jan,Feb" with Equals gives (ws.Name = "Jan" Or ws.Name = "Feb").
+                // A comma-separated value becomes one name comparison per item, joined with Or,
+                // or with And for the negated comparisons. For example, "Jan,Feb" with Equals gives
+                // (ws.Name = "Jan" Or ws.Name = "Feb"), and with DoesNotEqual
+                // (ws.Name <> "Jan" And ws.Name <> "Feb").
                 if (value.Contains(","))
                 {//multiple sheet names                    
                     var arValues = StringUtils.SplitByComma(value);
@@ -169,8 +171,9 @@ namespace rbnAutoMacro.Forms
                     {
                         value = arValue;
                         // The separator goes in before each item except the first, so the text
-                        // neither starts nor ends with Or.
-                        if (crtCode != "") crtCode += " Or ";
+                        // neither starts nor ends with it. The negated comparisons are the odd
+                        // members of Enum_Comparison_Name.
+                        if (crtCode != "") crtCode += criteria.CmpIndex % 2 == 1 ? " And " : " Or ";
                         switch ((Enum_Comparison_Name)criteria.CmpIndex)
                         {
                             case Enum_Comparison_Name.Equals:
@@ -191,7 +194,7 @@ namespace rbnAutoMacro.Forms
                                 crtCode = crtCode + "Not " + wsName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
                         }
                     }
-                    // The brackets keep the Or chain together when this condition is combined with
+                    // The brackets keep the chain together when this condition is combined with
                     // other conditions.
                     crtCode = string.Format("({0})", crtCode);
                 }

@@ -106,6 +106,8 @@ namespace rbnAutoMacro.Forms {
                 AddCodeForAction(loopAction2, ns);
                 AddCodeForAction(loopAction3, ns);
             } else if (chkMatchAction.Checked) {
+                // A "*" criterion writes no condition, so End If follows only an If that was written.
+                bNeedEndIf = strCrtCode1 != "*";
                 if (strCrtCode1 == "*") {
                     AddCodeForAction(loopAction1, ns + 4);
                 } else {
@@ -117,7 +119,8 @@ namespace rbnAutoMacro.Forms {
                 if (strCrtCode2 != "") {
                     if (strCrtCode2 == "*") {
                         AddCodeForAction(loopAction2, ns + 4);
-                    } else if (strCrtCode1 == "*") {
+                    } else if (!bNeedEndIf) {
+                        bNeedEndIf = true;
                         this.strCode = StringUtils.AddCode(this.strCode, "If " + strCrtCode2 + " Then", ns, 1);
                         AddCodeForAction(loopAction2, ns + 4);
                     } else {
@@ -128,7 +131,8 @@ namespace rbnAutoMacro.Forms {
                 if (strCrtCode3 != "") {
                     if (strCrtCode3 == "*") {
                         AddCodeForAction(loopAction3, ns + 4);
-                    } else if ((strCrtCode1 == "*") && (strCrtCode2 == "*")) {
+                    } else if (!bNeedEndIf) {
+                        bNeedEndIf = true;
                         this.strCode = StringUtils.AddCode(this.strCode, "If " + strCrtCode3 + " Then", ns, 1);
                         AddCodeForAction(loopAction3, ns + 4);
                     } else {
@@ -136,7 +140,9 @@ namespace rbnAutoMacro.Forms {
                         AddCodeForAction(loopAction3, ns + 4);
                     }
                 }
-                this.strCode = StringUtils.AddCode(this.strCode, "End If", ns, 1);
+                if (bNeedEndIf) {
+                    this.strCode = StringUtils.AddCode(this.strCode, "End If", ns, 1);
+                }
             } else {
                 if (strCrtCode1 == "*") {
                     strCrtCode1 = "";

@@ -52,7 +52,7 @@ namespace rbnAutoMacro.Forms
                             if (strRange.Contains(":"))
                             {
                                 index = strRange.IndexOf(":", 0);
-                                strRange = strRange.Substring(1, index - 1);
+                                strRange = strRange.Substring(0, index);
                             }
 
                             // strRangeRow receives every character that is not a digit or '-', and
@@ -70,7 +70,7 @@ namespace rbnAutoMacro.Forms
                             if (strEndCell.Contains(":"))
                             {
                                 index = strEndCell.IndexOf(":", 0);
-                                strEndCell = strEndCell.Substring(1, index - 1);
+                                strEndCell = strEndCell.Substring(0, index);
                             }
 
                             strEndCellCol = new string(strEndCell.Where(c => (c < '0' || c > '9') && c != '-').ToArray());
@@ -311,7 +311,11 @@ namespace rbnAutoMacro.Forms
                             if (chkDefineCriteria.Checked == true)
                             {
                                 strCode = StringUtils.AddCode(strCode, "Dim nRowOffset As Long", iIndentLevel, 1);
-                                strCode = StringUtils.AddCode(strCode, "Dim i As Long", iIndentLevel, 1);
+                                // With an action index, i is already declared above.
+                                if (iActionIndex == -1)
+                                {
+                                    strCode = StringUtils.AddCode(strCode, "Dim i As Long", iIndentLevel, 1);
+                                }
                             }
                         }
 
@@ -429,7 +433,11 @@ namespace rbnAutoMacro.Forms
                             if (chkDefineCriteria.Checked == true)
                             {
                                 strCode = StringUtils.AddCode(strCode, "Dim nColOffset As Long", iIndentLevel, 1);
-                                strCode = StringUtils.AddCode(strCode, "Dim i As Long", iIndentLevel, 1);
+                                // With an action index, i is already declared above.
+                                if (iActionIndex == -1)
+                                {
+                                    strCode = StringUtils.AddCode(strCode, "Dim i As Long", iIndentLevel, 1);
+                                }
                             }
                         }
 

@@ -290,8 +290,12 @@ namespace rbnAutoMacro.Forms
             connect = connectTemp;
 
             // The UI culture must be set before InitializeComponent so the designer resources load
-            // in the add-in's language rather than the thread's default.
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(connect.CultureName);
+            // in the add-in's language rather than the thread's default. Without a connection the
+            // thread's culture stays.
+            if (connect != null)
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(connect.CultureName);
+            }
 
             // Events stay off while the designer builds the controls, so change handlers do not
             // run against half-built state.
@@ -733,9 +737,10 @@ namespace rbnAutoMacro.Forms
                         List<string> alpha = new List<string>();
                         alpha.Add(strArray[0]);     // Start at the Header's column, instead of starting at A
                         alpha.Add(strCol);
-                        // Sorting the two column letters as strings puts the lower one first as
-                        // the start and the other as the end.
-                        alpha.Sort();
+                        // Sorting the two column letters by length, then as strings, puts the
+                        // lower one first as the start and the other as the end, so Z comes
+                        // before AA.
+                        alpha.Sort((a, b) => a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.Compare(a, b));
                         txtRange.Text = alpha[0];
                         cbxEndCell.Text = alpha[1];
                     }

@@ -56,7 +56,7 @@ namespace rbnAutoMacro.Forms
             connect.GetWorkbookByName(text);
             lstSheet.Items.Clear();
             Sheets wses = null;
-            wses = connect.wb2.Sheets;
+            wses = connect.wb2.Worksheets;
             // Sheets is 1-based. Each sheet is released right after its name is read, so no sheet
             // reference outlives the loop.
             for (int i = 1; i <= wses.Count; i++)

@@ -200,7 +200,7 @@ namespace rbnAutoMacro.Forms
 					break;
 				case Utils.Enum_Actions_Column.Resize:
 					// ActValue is appended unquoted, so it must be numeric text.
-					strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.Width = " + action.ActValue, ns, 1);
+					strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.ColumnWidth = " + action.ActValue, ns, 1);
 					break;
 				case Utils.Enum_Actions_Column.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
@@ -264,7 +264,7 @@ namespace rbnAutoMacro.Forms
 					strCode = Utils.StringUtils.AddCode(strCode, "iCol.AutoFit", ns, 1);
 					break;
 				case Utils.Enum_Actions_Column.Resize:
-					strCode = Utils.StringUtils.AddCode(strCode, "iCol.Width = " + action.ActValue, ns, 1);
+					strCode = Utils.StringUtils.AddCode(strCode, "iCol.ColumnWidth = " + action.ActValue, ns, 1);
 					break;
 				case Utils.Enum_Actions_Column.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
@@ -330,7 +330,7 @@ namespace rbnAutoMacro.Forms
 					strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.AutoFit", ns, 1);
 					break;
 				case Utils.Enum_Actions_Row.Resize:
-					strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.Height = " + action.ActValue, ns, 1);
+					strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.RowHeight = " + action.ActValue, ns, 1);
 					break;
 				case Utils.Enum_Actions_Row.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
@@ -393,7 +393,7 @@ namespace rbnAutoMacro.Forms
 					strCode = Utils.StringUtils.AddCode(strCode, "iRow.AutoFit", ns, 1);
 					break;
 				case Utils.Enum_Actions_Row.Resize:
-					strCode = Utils.StringUtils.AddCode(strCode, "iRow.Height = " + action.ActValue, ns, 1);
+					strCode = Utils.StringUtils.AddCode(strCode, "iRow.RowHeight = " + action.ActValue, ns, 1);
 					break;
 				case Utils.Enum_Actions_Row.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
