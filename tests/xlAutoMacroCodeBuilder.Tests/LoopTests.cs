@@ -195,6 +195,52 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.Single(code.Split('\n'), l => l.Trim().StartsWith("Function SaveSheet("));
         }
 
+        [Fact]
+        public void ExternalLinksFindAndReplaceKeepsTheTypedText()
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops("lp-externallinks");
+            var action = Field<LoopAction>(loops, "loopAction1");
+            action.ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_ExternalLinks.FindAndReplace;
+            Field<TextBox>(action, "txtRowOffset").Text = "Old Folder";
+            Field<TextBox>(action, "txtColOffset").Text = "New Folder";
+            Assert.Contains("Replace(ar(i), \"Old Folder\", \"New Folder\")", loops.GeneratedCode);
+        }
+
+        [Theory]
+        [InlineData("lp-charts")]
+        [InlineData("lp-pivottables")]
+        [InlineData("lp-tables")]
+        public void ObjectLoopsGiveTheEnglishNameOfTheListedCriterion(string id)
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops(id);
+            var criteria = Field<LoopCriteria>(loops, "loopCriteria1");
+            criteria.CrtIndex = 1;
+            Assert.Equal(criteria.CrtString, loops.CrtString_EN);
+        }
+
+        [Theory]
+        [InlineData("ActString_EN", "Highlight")]
+        [InlineData("CrtString_EN", "Cells with Certain Values")]
+        public void EnglishNamesLeaveTheChosenLanguageInPlace(string property, string english)
+        {
+            TestHost.NewWorkbook();
+            var dropdown = TestHost.Controls().OfType<AddinExpress.MSO.ADXRibbonDropDown>().Single();
+            try
+            {
+                dropdown.RaiseSelect(1);
+                var loops = OpenLoops("lp-cells-highlight-value");
+                Assert.Equal(english, typeof(FrmLoops).GetProperty(property).GetValue(loops));
+                // A text shown after the English name is still in the chosen language.
+                Assert.Equal("Sprache", rbnAutoMacro.MultiLang.ml.ml_string(229, "Language"));
+            }
+            finally
+            {
+                dropdown.RaiseSelect(0);
+            }
+        }
+
         [Theory]
         [InlineData("", "You must enter 'Button Text' and 'Macro Name'.")]
         [InlineData("Taken", "already used")]

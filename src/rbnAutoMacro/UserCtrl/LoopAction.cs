@@ -276,39 +276,50 @@ namespace rbnAutoMacro.UserCtrl
             }
         }
 
+        /// <summary>
+        /// The names are looked up in English; the thread's UI culture is set back afterwards.
+        /// </summary>
         private string GetEnglishAction()
         {
+            System.Globalization.CultureInfo ciPrev = System.Threading.Thread.CurrentThread.CurrentUICulture;
             System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en");
             System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
 
-            int index = this.cbxActions.SelectedIndex;
-            // Charts and Tables share one action enum, so the same index gives the same name for
-            // both.
-            switch (this._loopType)
+            try
             {
-                case Enum_Loops.Cells:
-                    return Enum_Definition.GetActionName((Enum_Actions_Cell)index);
-                case Enum_Loops.Rows:
-                    return Enum_Definition.GetActionName((Enum_Actions_Row)index);
-                case Enum_Loops.Columns:
-                    return Enum_Definition.GetActionName((Enum_Actions_Column)index);
-                case Enum_Loops.Sheets:
-                    return Enum_Definition.GetActionName((Enum_Actions_Sheet)index);
-                case Enum_Loops.Workbooks:
-                    return Enum_Definition.GetActionName((Enum_Actions_Workbook)index);
-                case Enum_Loops.Shapes:
-                    return Enum_Definition.GetActionName((Enum_Actions_Shape)index);
-                case Enum_Loops.Charts:
-                case Enum_Loops.Tables:
-                    return Enum_Definition.GetActionName((Enum_Actions_Object)index);
-                case Enum_Loops.PivotTables:
-                    return Enum_Definition.GetActionName((Enum_Actions_PivotTable)index);
-                case Enum_Loops.ExternalLinks:
-                    return Enum_Definition.GetActionName((Enum_Actions_ExternalLinks)index);
-                case Enum_Loops.NamedRanges:
-                    return Enum_Definition.GetActionName((Enum_Actions_NamedRanges)index);
-                default:
-                    return "";
+                int index = this.cbxActions.SelectedIndex;
+                // Charts and Tables share one action enum, so the same index gives the same name
+                // for both.
+                switch (this._loopType)
+                {
+                    case Enum_Loops.Cells:
+                        return Enum_Definition.GetActionName((Enum_Actions_Cell)index);
+                    case Enum_Loops.Rows:
+                        return Enum_Definition.GetActionName((Enum_Actions_Row)index);
+                    case Enum_Loops.Columns:
+                        return Enum_Definition.GetActionName((Enum_Actions_Column)index);
+                    case Enum_Loops.Sheets:
+                        return Enum_Definition.GetActionName((Enum_Actions_Sheet)index);
+                    case Enum_Loops.Workbooks:
+                        return Enum_Definition.GetActionName((Enum_Actions_Workbook)index);
+                    case Enum_Loops.Shapes:
+                        return Enum_Definition.GetActionName((Enum_Actions_Shape)index);
+                    case Enum_Loops.Charts:
+                    case Enum_Loops.Tables:
+                        return Enum_Definition.GetActionName((Enum_Actions_Object)index);
+                    case Enum_Loops.PivotTables:
+                        return Enum_Definition.GetActionName((Enum_Actions_PivotTable)index);
+                    case Enum_Loops.ExternalLinks:
+                        return Enum_Definition.GetActionName((Enum_Actions_ExternalLinks)index);
+                    case Enum_Loops.NamedRanges:
+                        return Enum_Definition.GetActionName((Enum_Actions_NamedRanges)index);
+                    default:
+                        return "";
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = ciPrev;
             }
         }
 
@@ -919,17 +930,20 @@ namespace rbnAutoMacro.UserCtrl
         /// <summary>
         /// A lone "-" is allowed so a negative offset can be typed. Any other non-numeric text is
         /// reduced to its digits and the caret moved to the end. Setting Text here raises
-        /// TextChanged again.
+        /// TextChanged again. The external links Find and Replace action uses these boxes for its
+        /// find and replace text, which is kept as typed.
         /// </summary>
         private void OffsetControl_TextChanged(object sender, EventArgs e)
         {
-            if (!StringUtils.IsNumeric(this.txtRowOffset.Text) && this.txtRowOffset.Text != "-")
+            bool bFindAndReplace = this._loopType == Enum_Loops.ExternalLinks
+                && this.cbxActions.SelectedIndex == (int)Enum_Actions_ExternalLinks.FindAndReplace;
+            if (!bFindAndReplace && !StringUtils.IsNumeric(this.txtRowOffset.Text) && this.txtRowOffset.Text != "-")
             {
                 this.txtRowOffset.Text = StringUtils.GetNumbers(this.txtRowOffset.Text);
                 this.txtRowOffset.SelectionStart = this.txtRowOffset.Text.Length + 1;
             }
 
-            if (!StringUtils.IsNumeric(this.txtColOffset.Text) && this.txtColOffset.Text != "-")
+            if (!bFindAndReplace && !StringUtils.IsNumeric(this.txtColOffset.Text) && this.txtColOffset.Text != "-")
             {
                 this.txtColOffset.Text = StringUtils.GetNumbers(this.txtColOffset.Text);
                 this.txtColOffset.SelectionStart = this.txtColOffset.Text.Length + 1;
@@ -1119,11 +1133,18 @@ namespace rbnAutoMacro.UserCtrl
         }
 
         /// <summary>
-        /// A new sheet changes where the address resolves, so the range is checked again.
+        /// A new sheet changes where the copy action's start address resolves, so the range is
+        /// checked again.
         /// </summary>
         private void cbxSheet_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.CheckRange();
+            int index = this.cbxActions.SelectedIndex;
+            if (this._loopType == Enum_Loops.Cells && index == (int)Enum_Actions_Cell.CopyPaste
+                || this._loopType == Enum_Loops.Rows && index == (int)Enum_Actions_Row.CopyPaste
+                || this._loopType == Enum_Loops.Columns && index == (int)Enum_Actions_Column.CopyPaste)
+            {
+                this.CheckRange();
+            }
 
             if (this.ActionChanged != null)
             {

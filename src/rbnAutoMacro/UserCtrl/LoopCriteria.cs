@@ -52,7 +52,7 @@ namespace rbnAutoMacro.UserCtrl
         public string CrtString => cbxCriteria.Text;
 
         /// <summary>
-        /// Reading this property changes the calling thread's UI culture as a side effect.
+        /// The criterion's name in English, whatever the UI culture.
         /// </summary>
         public string CrtString_En => GetEnglishCriteria();
 
@@ -580,45 +580,53 @@ namespace rbnAutoMacro.UserCtrl
         }
 
         /// <summary>
-        /// The thread's UI culture is switched to "en" before the names are looked up and is not
-        /// restored here, so it stays "en" on the calling thread after this returns. Each case
-        /// casts the list position straight to an enum value, which matches only while the list was
-        /// filled in enum order starting at 0. A SelectedIndex of -1 becomes a value no case names,
-        /// so "" comes back.
+        /// The thread's UI culture is switched to "en" while the names are looked up and set back
+        /// before this returns. Each case casts the list position to an enum value, which matches
+        /// while the list was filled in enum order starting at 0; charts, pivot tables and tables
+        /// list only values 0 and 2, so their position 1 is value 2. A SelectedIndex of -1 becomes
+        /// a value no case names, so "" comes back.
         /// </summary>
         private string GetEnglishCriteria()
         {
+            var ciPrev = System.Threading.Thread.CurrentThread.CurrentUICulture;
             System.Threading.Thread.CurrentThread.CurrentUICulture =
                 new System.Globalization.CultureInfo("en");
-            var idx = cbxCriteria.SelectedIndex;
-
-            switch (_loopType)
+            try
             {
-                case Enum_Loops.Cells:
-                    return GetCriteriaNameForCell((Enum_Criteria_Item_Cell) idx);
-                case Enum_Loops.Rows:
-                    return GetCriteriaNameForRow((Enum_Criteria_Item_RowsAndColumns) idx);
-                case Enum_Loops.Columns:
-                    return GetCriteriaNameForCol((Enum_Criteria_Item_RowsAndColumns) idx);
-                case Enum_Loops.Sheets:
-                    return GetCriteriaNameForSheet((Enum_Criteria_Item_Sheet) idx);
-                case Enum_Loops.Workbooks:
-                    return GetCriteriaNameForWorkbook((Enum_Criteria_Item_WorkBook) idx);
-                case Enum_Loops.Charts:
-                    return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) idx);
-                case Enum_Loops.PivotTables:
-                    return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) idx);
-                case Enum_Loops.Tables:
-                    return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) idx);
-                case Enum_Loops.NamedRanges:
-                    return GetCriteriaName(Enum_Criteria_Item.Name);
-                case Enum_Loops.Shapes:
-                    return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) idx);
-                case Enum_Loops.ExternalLinks:
-                    return GetCriteriaName(Enum_Criteria_Item.Link);
-            }
+                var idx = cbxCriteria.SelectedIndex;
 
-            return "";
+                switch (_loopType)
+                {
+                    case Enum_Loops.Cells:
+                        return GetCriteriaNameForCell((Enum_Criteria_Item_Cell) idx);
+                    case Enum_Loops.Rows:
+                        return GetCriteriaNameForRow((Enum_Criteria_Item_RowsAndColumns) idx);
+                    case Enum_Loops.Columns:
+                        return GetCriteriaNameForCol((Enum_Criteria_Item_RowsAndColumns) idx);
+                    case Enum_Loops.Sheets:
+                        return GetCriteriaNameForSheet((Enum_Criteria_Item_Sheet) idx);
+                    case Enum_Loops.Workbooks:
+                        return GetCriteriaNameForWorkbook((Enum_Criteria_Item_WorkBook) idx);
+                    case Enum_Loops.Charts:
+                        return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) (idx == 1 ? 2 : idx));
+                    case Enum_Loops.PivotTables:
+                        return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) (idx == 1 ? 2 : idx));
+                    case Enum_Loops.Tables:
+                        return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) (idx == 1 ? 2 : idx));
+                    case Enum_Loops.NamedRanges:
+                        return GetCriteriaName(Enum_Criteria_Item.Name);
+                    case Enum_Loops.Shapes:
+                        return GetCriteriaNameForShape((Enum_Criteria_Item_Shape) idx);
+                    case Enum_Loops.ExternalLinks:
+                        return GetCriteriaName(Enum_Criteria_Item.Link);
+                }
+
+                return "";
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = ciPrev;
+            }
         }
 
         /// <summary>
@@ -1111,13 +1119,14 @@ namespace rbnAutoMacro.UserCtrl
         /// <summary>
         /// The top ancestor is cast to FrmLoops, so the cast throws InvalidCastException if the
         /// control sits in any other form. The value box is replaced only when the dialog returns
-        /// OK.
+        /// OK; the dialog is disposed after it closes.
         /// </summary>
         private void BtnSelectSheets_Click(object sender, EventArgs e)
         {
             var frmLoops = (FrmLoops) GetParentForm(this);
             var frm = new FrmSelectSheets(frmLoops.Connect);
             if (frm.ShowDialog(frmLoops) == DialogResult.OK) txtValue.Text = frm.GetSelection();
+            frm.Dispose();
         }
 
         protected override void Dispose(bool disposing)
