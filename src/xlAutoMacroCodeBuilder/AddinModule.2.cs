@@ -215,8 +215,8 @@ namespace xlAutoMacroCodeBuilder
                 vbp = (Vbide.VBProject)wbAct.VBProject;
                 comps = (Vbide.VBComponents)vbp.VBComponents;
 
-                // Get worksheet to insert the code
-                wsAct = (Excel.Worksheet)ExcelApp.ActiveSheet;
+                // Get worksheet to insert the code; null when the active sheet is a chart sheet
+                wsAct = ExcelApp.ActiveSheet as Excel.Worksheet;
                 // comp is cleared here so callers can read null as "component not found yet".
                 comp = null;
             }
@@ -255,6 +255,10 @@ namespace xlAutoMacroCodeBuilder
                 Marshal.ReleaseComObject(comp);
             }
             comp = null;
+            wbAct = null;
+            wsAct = null;
+            vbp = null;
+            comps = null;
         } // end function
 
         /// <summary>
@@ -290,6 +294,9 @@ namespace xlAutoMacroCodeBuilder
             {
                 Marshal.ReleaseComObject(wsAct);
             }
+            shp2 = null;
+            shps = null;
+            wsAct = null;
         }
 
         /// <summary>
@@ -323,7 +330,7 @@ namespace xlAutoMacroCodeBuilder
         public void GetExcel_Stuff()
         {
             wbAct = ExcelApp.ActiveWorkbook;
-            wsAct = (Excel.Worksheet)ExcelApp.ActiveSheet;
+            wsAct = ExcelApp.ActiveSheet as Excel.Worksheet;
         }
 
         /// <summary>
@@ -340,6 +347,8 @@ namespace xlAutoMacroCodeBuilder
             {
                 Marshal.ReleaseComObject(wsAct);
             }
+            wbAct = null;
+            wsAct = null;
         } // end function
 
         /// <summary>
@@ -350,7 +359,7 @@ namespace xlAutoMacroCodeBuilder
         {
             // Sets wbAct and wsAct, reads the name, then releases both before returning.
             GetExcel_Stuff();
-            string strActiveSheetName = wsAct.Name;
+            string strActiveSheetName = wsAct == null ? "" : wsAct.Name;
             ReleaseExcel_COMs();
             return strActiveSheetName;
         } // end function
@@ -366,9 +375,9 @@ namespace xlAutoMacroCodeBuilder
             sheets = wbAct.Sheets;
             for (int nCounter = 1; nCounter <= sheets.Count; nCounter++)
             {
-                // Every entry is cast to Worksheet, so this loop relies on each sheet in the
-                // collection being a worksheet.
-                Excel.Worksheet wsTmp = (Excel.Worksheet)sheets[nCounter];
+                // Chart sheets are left out: only worksheets are listed.
+                Excel.Worksheet wsTmp = sheets[nCounter] as Excel.Worksheet;
+                if (wsTmp == null) continue;
                 lstSheets.Add(wsTmp.Name);
                 if (wsTmp != null)
                 {
@@ -388,12 +397,13 @@ namespace xlAutoMacroCodeBuilder
         /// </summary>
         public List<string> GetListProcedures()
         {
-            // When access to the VBA project is refused, GetVBE_Stuff swallows the error and the
-            // warning below is shown.
+            // When access to the VBA project is refused, GetVBE_Stuff swallows the error, leaves
+            // vbp null, and the warning below is shown before an empty list is returned.
             GetVBE_Stuff();
             if (vbp == null)
             {
                 MessageBox.Show(MultiLang.ml.ml_string(1056, "Warning: Unable to read procedures. In order to use this feature, you must enable 'Trust Access to ") + "VBA Object Model'");
+                return new List<string>();
             }
             List<string> lstProcs = new List<string>();
             try
@@ -448,10 +458,10 @@ namespace xlAutoMacroCodeBuilder
                                     strBodyLine = codeMod.get_Lines(nBodyLine, 1);
                                     nLine = codeMod.get_ProcStartLine(strProcName, procKind);
                                     nCountLines = codeMod.get_ProcCountLines(strProcName, procKind);
-                                    // The next line examined is start + count + 1. For example, a
-                                    // procedure starting on line 10 that spans 5 lines moves the
-                                    // scan to line 16.
-                                    nLine = nLine + nCountLines + 1;
+                                    // The next line examined is start + count, the first line after
+                                    // the procedure. For example, a procedure starting on line 10
+                                    // that spans 5 lines moves the scan to line 15.
+                                    nLine = nLine + nCountLines;
                                     // Public procedures declared with empty parentheses are left
                                     // out. "Public Sub Foo()" is excluded, while "Sub Foo()" and
                                     // "Public Sub Foo(x)" are kept.
@@ -619,8 +629,8 @@ namespace xlAutoMacroCodeBuilder
         }
 
         /// <summary>
-        /// paneTemp and codeMod are released at the end, so callers must not use paneTemp after
-        /// this call. A nStartLine of 0 appends after the last line of the module. Any other value
+        /// With bReleaseCOMs, paneTemp and codeMod are released at the end, so callers must not use
+        /// paneTemp after this call; without it the caller keeps and releases them. A nStartLine of 0 appends after the last line of the module. Any other value
         /// inserts at that line.
         /// </summary>
         public void InsertLine(Vbide.CodePane paneTemp, string text, bool bReleaseCOMs = true, int nStartLine = 0)
@@ -649,11 +659,11 @@ namespace xlAutoMacroCodeBuilder
             {
                 ReleaseVBE_COMs();
             }
-            if (codeMod != null)
+            if (bReleaseCOMs && codeMod != null)
             {
                 Marshal.ReleaseComObject(codeMod);
             }
-            if (paneTemp != null)
+            if (bReleaseCOMs && paneTemp != null)
             {
                 Marshal.ReleaseComObject(paneTemp);
             }
@@ -774,7 +784,7 @@ namespace xlAutoMacroCodeBuilder
                     wb = ExcelApp.ActiveWorkbook;
                     sheets = wb.Sheets;
                     ws = (Excel.Worksheet)sheets[strObjectName];
-                    vbProject = vbe.ActiveVBProject;
+                    vbProject = wb.VBProject;
                     strCodeName = ws.CodeName;
                 }
                 // The Excel objects are released once CodeName has been read, because only the

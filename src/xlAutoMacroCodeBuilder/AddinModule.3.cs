@@ -188,14 +188,14 @@ namespace xlAutoMacroCodeBuilder
                     iStart = codeMod.get_ProcStartLine(strProcName, pProcKind);
                     iCountOfLines = codeMod.get_ProcCountLines(strProcName, pProcKind);
 
-                    // The next procedure is looked for one line past this one. For example, a
-                    // start of 10 and a count of 5 give 16.
-                    iLine = iStart + iCountOfLines + 1;
+                    // The next procedure is looked for on the first line after this one. For
+                    // example, a start of 10 and a count of 5 give 15.
+                    iLine = iStart + iCountOfLines;
                     procList.Add(strProcName);
                 }
                 else
                 {
-                    iLine = codeMod.get_ProcStartLine(strProcName, pProcKind) + codeMod.get_ProcCountLines(strProcName, pProcKind) + 1;
+                    iLine = codeMod.get_ProcStartLine(strProcName, pProcKind) + codeMod.get_ProcCountLines(strProcName, pProcKind);
                 }
             }
 
@@ -370,11 +370,8 @@ namespace xlAutoMacroCodeBuilder
             }
             else
             {
+                // The caller's pane (and its VBE references) stay the caller's to release.
                 pane = paneTemp;
-                if (paneTemp != null)
-                {
-                    Marshal.ReleaseComObject(paneTemp);
-                }
             }
 
             try
@@ -419,7 +416,10 @@ namespace xlAutoMacroCodeBuilder
                 MessageBox.Show(ex.Message, Properties.Resources.Information0, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            ReleaseVBE_COMs();
+            if (paneTemp == null)
+            {
+                ReleaseVBE_COMs();
+            }
         }
 
         /// <summary>
@@ -464,7 +464,7 @@ namespace xlAutoMacroCodeBuilder
                 }
                 else
                 {
-                    if (line.ToLower().IndexOf("sub ") > 0 || line.ToLower().IndexOf("function ") > 0)
+                    if (line.ToLower().IndexOf("sub ") >= 0 || line.ToLower().IndexOf("function ") >= 0)
                     {
                         // if get to sub or function, break; o/w go to end
                         break;
@@ -477,15 +477,15 @@ namespace xlAutoMacroCodeBuilder
                 // The option goes on line 1, because VBA requires Option statements before any
                 // procedure.
                 codeMod.InsertLines(1, "Option Compare Text");
-                for (int i = 1; i <= codeMod.CountOfLines; i++) // add empty line after if needed
+                for (int i = 2; i <= codeMod.CountOfLines; i++) // add empty line after if needed
                 {
                     line = codeMod.get_Lines(i, 1);
                     line = line.Trim();
                     if (line != "")
                     {
                         codeMod.InsertLines(2, "");
-                        break;
                     }
+                    break;
                 }
             }
         }
@@ -537,7 +537,7 @@ namespace xlAutoMacroCodeBuilder
 
         /// <summary>
         /// Returns the last line of the named procedure, found as start plus count minus 1, or 0
-        /// when no procedure has that name. For example, a start of 10 and a count of 5 give 16 - 2
+        /// when no procedure has that name. For example, a start of 10 and a count of 5 give 15 - 1
         /// = 14.
         /// </summary>
         public int GetEventLineNum(string strMacroName)
@@ -557,15 +557,15 @@ namespace xlAutoMacroCodeBuilder
                     iLine = codeMod.get_ProcStartLine(strProcName, pProcKind);
                     iCountOfLine = codeMod.get_ProcCountLines(strProcName, pProcKind);
 
-                    iLine = iLine + iCountOfLine + 1;
+                    iLine = iLine + iCountOfLine;
                     if (strProcName == strMacroName)
                     {
-                        return iLine - 2;
+                        return iLine - 1;
                     }
                 }
                 else
                 {
-                    iLine = codeMod.get_ProcStartLine(strProcName, pProcKind) + codeMod.get_ProcCountLines(strProcName, pProcKind) + 1;
+                    iLine = codeMod.get_ProcStartLine(strProcName, pProcKind) + codeMod.get_ProcCountLines(strProcName, pProcKind);
                 }
 
                 continue;

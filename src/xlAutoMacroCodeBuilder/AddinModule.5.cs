@@ -377,6 +377,7 @@ namespace xlAutoMacroCodeBuilder
             Excel.Application app = null;
 
             Excel.Windows wins = null;
+            Excel.Window win = null;
 
             Excel.Shapes shps = null;
 
@@ -384,7 +385,8 @@ namespace xlAutoMacroCodeBuilder
             wins = ExcelApp.Windows;
 
             //get VISIBLE SHEET RANGE
-            rng = wins[1].VisibleRange;
+            win = wins[1];
+            rng = win.VisibleRange;
             int visiblefirstrow = rng.Row;
             // Rows.Count includes the partly visible last row. Subtracting 2 rather than 1 drops
             // that row. For example, first row 5 with 20 rows counted gives last row 23. Columns
@@ -453,7 +455,7 @@ namespace xlAutoMacroCodeBuilder
             // gap. Only shapes that reach into the view are kept for the overlap test.
             for (int i = 1; i <= shps.Count; i++)
             {
-                shp2 = wsAct.Shapes.Item(i);
+                shp2 = shps.Item(i);
                 int shpx = Convert.ToInt32(shp2.Left) - MarginX;
                 int shpY = Convert.ToInt32(shp2.Top) - MarginY;
                 int shpw = Convert.ToInt32(shp2.Width) + MarginX * 2;
@@ -463,6 +465,8 @@ namespace xlAutoMacroCodeBuilder
                 {
                     Existing.Add(ShpRect);
                 }
+                Marshal.ReleaseComObject(shp2);
+                shp2 = null;
             }
 
             if (shps != null) { Marshal.ReleaseComObject(shps); ; }
@@ -471,6 +475,7 @@ namespace xlAutoMacroCodeBuilder
 
             if (app != null) { Marshal.ReleaseComObject(app); ; };
             if (wins != null) { Marshal.ReleaseComObject(wins); ; };
+            if (win != null) { Marshal.ReleaseComObject(win); }
 
 
             //sort Rects by Top
@@ -518,7 +523,10 @@ namespace xlAutoMacroCodeBuilder
             if (strButtonText == "")
             {
                 GetShapeSelected();
-                shp2.Placement = Excel.XlPlacement.xlFreeFloating;
+                if (shp2 != null)
+                {
+                    shp2.Placement = Excel.XlPlacement.xlFreeFloating;
+                }
             }
             else
             {

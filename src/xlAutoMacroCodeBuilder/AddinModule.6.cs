@@ -171,8 +171,7 @@ namespace xlAutoMacroCodeBuilder
 
             //optFullThisWorkbook
             shpObj = AddShapeNew(XlFormControl.xlOptionButton, 147.75d, 733.5d, 84.25d, 19.5d, "optFullThisWorkbook", "Full", null);
-            // optFullThisWorkbook and optWorksheets are both set to checked. How Excel resolves
-            // two checked option buttons in the same group decides which one stays selected.
+            // optFullThisWorkbook is the group's default; optWorksheets below starts unchecked.
             SetChecked(shpObj, true);
             if (shpObj != null)
             {
@@ -181,7 +180,7 @@ namespace xlAutoMacroCodeBuilder
 
             //optWorksheets
             shpObj = AddShapeNew(XlFormControl.xlOptionButton, 147.75d, 760.5d, 84.25d, 19.5d, "optWorksheets", "Worksheets", null);
-            SetChecked(shpObj, true);
+            SetChecked(shpObj, false);
             if (shpObj != null)
             {
                 Marshal.ReleaseComObject(shpObj);

@@ -160,8 +160,9 @@ namespace xlAutoMacroCodeBuilder {
                     // name is read, so no reference to it stays alive after the loop.
                     for (int i = 0; i < shts.Count; i++)
                     {
-                        // This cast assumes every item in Sheets is a worksheet.
-                        Excel.Worksheet shtt = (Excel.Worksheet)shts.get_Item(i + 1);
+                        // Chart sheets are left out: only worksheets are listed.
+                        Excel.Worksheet shtt = shts.get_Item(i + 1) as Excel.Worksheet;
+                        if (shtt == null) continue;
                         sshtNames.Add(shtt.Name);
                         if (shtt != null) { Marshal.ReleaseComObject(shtt); shtt = null; }
                     }
@@ -284,8 +285,12 @@ namespace xlAutoMacroCodeBuilder {
                     {
                         dlgLoop.IndexOfLoop = nLoopIndex;
                         dlgLoop.IndexOfAction = nActIndex;
-                        dlgLoop.IndexOfCriteria = nCrtIndex;
-                        dlgLoop.EnableCriteria = true;
+                        // The "defined" and "selectonce" criteria set above are kept.
+                        if (!(strAry.Length > 3 && (strAry[3] == "defined" || strAry[3] == "selectonce")))
+                        {
+                            dlgLoop.IndexOfCriteria = nCrtIndex;
+                            dlgLoop.EnableCriteria = true;
+                        }
                         dlgLoop.OpenWithOptions = true;
                     }
 
@@ -385,6 +390,7 @@ namespace xlAutoMacroCodeBuilder {
             {
                 MessageBox.Show("Please save this workbook as a macro-enabled file (*.xlsm) before continuing.",
                                 "Save as .xlsm", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ReleaseExcel_COMs();
                 return;
             }
 
@@ -394,6 +400,7 @@ namespace xlAutoMacroCodeBuilder {
                 MessageBox.Show("This workbook is not saved as a macro-enabled file (*.xlsm).\n" +
                                 "Use File → Save As, choose 'Excel Macro-Enabled Workbook (*.xlsm)', then try again.",
                                 "Save as .xlsm", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ReleaseExcel_COMs();
                 return;
             }
             // collect the existing sheet names
@@ -405,13 +412,15 @@ namespace xlAutoMacroCodeBuilder {
             // new name is compared the same way below.
             for (int i = 1; i <= shts.Count; i++)
             {
-                Excel.Worksheet shtt = (Excel.Worksheet)shts.get_Item(i);
+                // Chart sheets' names are taken too, as a new sheet's name must differ from them.
+                dynamic shtt = shts.get_Item(i);
                 sshtNames.Add(shtt.Name.ToLower());
                 if (shtt != null) Marshal.ReleaseComObject(shtt);
             }
 
             // add new worksheet
             shtEmailSender = (Excel.Worksheet)shts.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            if (shts != null) Marshal.ReleaseComObject(shts);
 
             string strShtName = MultiLang.ml.ml_string(665, "Email Sender");
             string sshtNameFinalName = "";

@@ -185,7 +185,11 @@ namespace xlAutoMacroCodeBuilder
                         int nMergeAcross = Convert.ToInt32(strMergeAcrossAttr);
                         // rngCell now points to the whole merged area, so the font, alignment,
                         // border and fill settings below apply to every merged cell.
-                        rngCell = shtEmailSender.get_Range(rngCell, rngCell.get_Offset(0, nMergeAcross));
+                        Range rngOffset = rngCell.get_Offset(0, nMergeAcross);
+                        Range rngMerged = shtEmailSender.get_Range(rngCell, rngOffset);
+                        Marshal.ReleaseComObject(rngOffset);
+                        Marshal.ReleaseComObject(rngCell);
+                        rngCell = rngMerged;
                         rngCell.Merge(VT);
 
                         // Advance past the merged block so the next cell lands after it. Example:
@@ -313,6 +317,8 @@ namespace xlAutoMacroCodeBuilder
             rngRows.Rows.Hidden = true;
 
             //可操作
+            if (rngTemp != null)
+                Marshal.ReleaseComObject(rngTemp);
             rngTemp = shtEmailSender.get_Range("F4,F6,F8,F10,C15:F15", VT);
             rngTemp.Locked = false;
 

@@ -857,8 +857,8 @@ namespace xlAutoMacroCodeBuilder
         }
 
         /// <summary>
-        /// The list always begins with an empty entry and "ThisWorkbook", followed by the name of
-        /// the first open workbook that has been saved to disk.
+        /// The list always begins with an empty entry and "ThisWorkbook", followed by the names of
+        /// the open workbooks that have been saved to disk.
         /// </summary>
         public List<string> GetWorkbooks()
         {
@@ -880,7 +880,7 @@ namespace xlAutoMacroCodeBuilder
                     // Each COM object from the interop is released once it has been used, so Excel
                     // can close cleanly.
                     if (wbX != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(wbX);
-                    break;
+                    continue;
                 }
                 if (wbX != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(wbX);
             }
@@ -918,6 +918,7 @@ namespace xlAutoMacroCodeBuilder
                 {
                     // A second reference is taken by index because wbX is released just below; wb
                     // is released at the end.
+                    if (wb != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
                     wb = wbsX.get_Item(i);
                     if (wbX != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(wbX);
                     break;
@@ -931,8 +932,9 @@ namespace xlAutoMacroCodeBuilder
 
             for (int i = 1; i <= shXs.Count; i++)
             {
-                // The cast assumes every sheet is a worksheet.
-                Microsoft.Office.Interop.Excel.Worksheet shX = (Microsoft.Office.Interop.Excel.Worksheet)shXs.get_Item(i);
+                // Chart sheets are left out: only worksheets are listed.
+                Microsoft.Office.Interop.Excel.Worksheet shX = shXs.get_Item(i) as Microsoft.Office.Interop.Excel.Worksheet;
+                if (shX == null) continue;
                 lstSheets.Add(shX.Name);
                 if (shX != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(shX);
             }

@@ -170,5 +170,17 @@ namespace xlAutoMacroCodeBuilder.Tests
             Call(frm, "BtnCancel_Click");
             Assert.False(frm.Visible);
         }
+
+        [Fact]
+        public void WorkbookListHoldsEverySavedWorkbook()
+        {
+            Excel.Workbook wb1 = TestHost.NewWorkbook(), wb2 = TestHost.NewWorkbook();
+            TestHost.Click("button_copypaste_builder");
+            FrmCopyPasteBuilder frm = TestHost.Addin.dlgCopyPaste;
+            var items = Ctl<ComboBox>(frm, "cbxCopyWorkbook").Items.Cast<string>().ToList();
+            Call(frm, "BtnCancel_Click");
+            Assert.Contains(wb1.Name, items);
+            Assert.Contains(wb2.Name, items);
+        }
     }
 }

@@ -148,6 +148,26 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.Equal(nComponents, wb.VBProject.VBComponents.Count);
         }
 
+        [Fact]
+        public void RunOneTimeWithASaveHelperAlsoRemovesTheTemporaryModule()
+        {
+            var wb = TestHost.NewWorkbook();
+            int nComponents = wb.VBProject.VBComponents.Count;
+            TestHost.Click("lp-sheets-saveaspdf-allsheets");
+            Insert("optRunOneTime");
+
+            Assert.Equal(wb.Name + "!MacroOneTime", TestHost.App.RunLog.Last());
+            Assert.Equal(nComponents, wb.VBProject.VBComponents.Count);
+        }
+
+        [Fact]
+        public void ShapeWayOutWithNoShapeSelectedInsertsNothing()
+        {
+            var wb = TestHost.NewWorkbook();
+            TestHost.Addin.CreateMacroButton("    Beep", "NoShape", "");
+            Assert.DoesNotContain("NoShape", TestHost.Code(wb, "modAutoMacro"));
+        }
+
         [Theory]
         [InlineData("lp-rows-highlight-even", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_RowsAndColumns.nth, "3", "iRow.Row Mod 3 = 0")]
         [InlineData("lp-columns-delete-blank", (int)rbnAutoMacro.Utils.Enum_Criteria_Item_RowsAndColumns.nth, "4", "iCol.Column Mod 4 = 0")]

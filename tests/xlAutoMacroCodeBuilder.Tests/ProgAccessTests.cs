@@ -99,6 +99,20 @@ namespace xlAutoMacroCodeBuilder.Tests
         }
 
         [Fact]
+        public void ListingProceduresWithoutAccessWarnsAndListsNothing()
+        {
+            var wb = TestHost.NewWorkbook();
+            wb.VBProject.VBComponents.Add(Microsoft.Vbe.Interop.vbext_ComponentType.vbext_ct_StdModule).CodeModule.AddFromString("Sub Earlier(x)\r\nEnd Sub");
+            Assert.Contains("Earlier", TestHost.Addin.GetListProcedures());
+            WithoutAccess(() =>
+            {
+                int nDialogs = TestHost.Dialogs.Count;
+                Assert.Empty(TestHost.Addin.GetListProcedures());
+                Assert.Contains(TestHost.Dialogs.Skip(nDialogs), d => d.Contains("Unable to read procedures"));
+            });
+        }
+
+        [Fact]
         public void ShowCustomProcForLoopWithoutAccessWritesItsRequest()
         {
             WithoutAccess(() =>
