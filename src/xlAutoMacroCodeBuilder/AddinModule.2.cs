@@ -630,8 +630,8 @@ namespace xlAutoMacroCodeBuilder
 
         /// <summary>
         /// With bReleaseCOMs, paneTemp and codeMod are released at the end, so callers must not use
-        /// paneTemp after this call; without it the caller keeps and releases them. A nStartLine of 0 appends after the last line of the module. Any other value
-        /// inserts at that line.
+        /// paneTemp after this call; without it the caller keeps and releases them. A nStartLine of
+        /// 0 appends after the last line of the module. Any other value inserts at that line.
         /// </summary>
         public void InsertLine(Vbide.CodePane paneTemp, string text, bool bReleaseCOMs = true, int nStartLine = 0)
         {
