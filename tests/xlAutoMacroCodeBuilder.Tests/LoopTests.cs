@@ -122,6 +122,19 @@ namespace xlAutoMacroCodeBuilder.Tests
         }
 
         [Fact]
+        public void EventCodeGoesIntoAnExistingShortLastHandler()
+        {
+            var wb = TestHost.NewWorkbook();
+            var module = wb.VBProject.VBComponents.Cast<Microsoft.Vbe.Interop.VBComponent>().First(c => c.Name == "ThisWorkbook").CodeModule;
+            module.AddFromString("Private Sub Workbook_Activate()\r\n    x = 1\r\nEnd Sub\r\nPrivate Sub Workbook_Open()\r\nEnd Sub");
+            TestHost.Addin.CreateMacroToObject("    Beep", wb.Name, "Open()", "", rbnAutoMacro.Utils.Enum_Object_Event.Workbook_Open);
+
+            var code = TestHost.Code(wb, "ThisWorkbook");
+            Assert.Single(code.Split('\n'), l => l.Contains("Sub Workbook_Open"));
+            Assert.Contains("Beep", code);
+        }
+
+        [Fact]
         public void ShapeWayOutSetsTheSelectedShapesOnAction()
         {
             var wb = TestHost.NewWorkbook();
