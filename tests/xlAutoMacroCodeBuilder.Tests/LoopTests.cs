@@ -316,8 +316,7 @@ namespace xlAutoMacroCodeBuilder.Tests
         public void ActionCodeUsesWritableMembersOfTheLoopObject(string id, int nAction, bool bCriteria, string expected)
         {
             TestHost.NewWorkbook();
-            TestHost.Click(id);
-            var loops = TestHost.OpenForm<FrmLoops>();
+            var loops = OpenLoops(id);
             loops.EnableCriteria = bCriteria;
             var action = Field<LoopAction>(loops, "loopAction1");
             action.ActIndex = nAction;
