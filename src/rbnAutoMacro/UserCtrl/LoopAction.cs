@@ -699,16 +699,16 @@ namespace rbnAutoMacro.UserCtrl
                 this.tblMain.ColumnStyles[i].Width = 0;
             }
 
-            this.tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-            this.tblMain.ColumnStyles[0].Width = 40;
+            this.tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+            this.tblMain.ColumnStyles[CI_Action].Width = 40;
 
             if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Comment)
             {
                 this.lblValue.Text = MultiLang.ml.ml_string(898, "Comment");
                 this.lblValue.Visible = true;
                 this.txtValue.Visible = true;
-                this.tblMain.ColumnStyles[2].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[2].Width = 60;
+                this.tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Value].Width = 60;
             }
             else if (loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.Scale)
             {
@@ -722,14 +722,14 @@ namespace rbnAutoMacro.UserCtrl
             this.btnSelectRange.Visible = false;
             if (loopType == Enum_Loops.Sheets && (idx == (int)Enum_Actions_Sheet.Move || idx == (int)Enum_Actions_Sheet.Copy))
             {
-                this.tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[0].Width = 35;
-                this.tblMain.ColumnStyles[7].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[7].Width = 15;
-                this.tblMain.ColumnStyles[8].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[8].Width = 15;
-                this.tblMain.ColumnStyles[9].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[9].Width = 35;
+                this.tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Action].Width = 35;
+                this.tblMain.ColumnStyles[CI_BeforeAfter].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_BeforeAfter].Width = 15;
+                this.tblMain.ColumnStyles[CI_By].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_By].Width = 15;
+                this.tblMain.ColumnStyles[CI_BySheet].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_BySheet].Width = 35;
 
                 // Defaults are filled in only where nothing is selected yet. cbxByWhich can be
                 // empty when there are no sheets, so it is guarded by its count.
@@ -799,14 +799,14 @@ namespace rbnAutoMacro.UserCtrl
                 this.txtColOffset.Visible = false;
                 this.btnSelectRange.Visible = true;
 
-                this.tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[0].Width = 25;
-                this.tblMain.ColumnStyles[1].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[1].Width = 25;
-                this.tblMain.ColumnStyles[2].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[2].Width = 25;
-                this.tblMain.ColumnStyles[5].SizeType = SizeType.Percent;
-                this.tblMain.ColumnStyles[5].Width = 35;
+                this.tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Action].Width = 25;
+                this.tblMain.ColumnStyles[CI_Sheet].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Sheet].Width = 25;
+                this.tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Value].Width = 25;
+                this.tblMain.ColumnStyles[CI_Style].SizeType = SizeType.Percent;
+                this.tblMain.ColumnStyles[CI_Style].Width = 35;
             }
             else
             {
@@ -815,14 +815,14 @@ namespace rbnAutoMacro.UserCtrl
                 // offsets are not taken as search text.
                 if (loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.FindAndReplace)
                 {
-                    this.tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-                    this.tblMain.ColumnStyles[0].Width = 35;
-                    this.tblMain.ColumnStyles[2].SizeType = SizeType.Percent;
-                    this.tblMain.ColumnStyles[2].Width = 1;
-                    this.tblMain.ColumnStyles[3].SizeType = SizeType.Percent;
-                    this.tblMain.ColumnStyles[3].Width = 32;
-                    this.tblMain.ColumnStyles[4].SizeType = SizeType.Percent;
-                    this.tblMain.ColumnStyles[4].Width = 32;
+                    this.tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+                    this.tblMain.ColumnStyles[CI_Action].Width = 35;
+                    this.tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
+                    this.tblMain.ColumnStyles[CI_Value].Width = 1;
+                    this.tblMain.ColumnStyles[CI_RowOffset].SizeType = SizeType.Percent;
+                    this.tblMain.ColumnStyles[CI_RowOffset].Width = 32;
+                    this.tblMain.ColumnStyles[CI_ColOffset].SizeType = SizeType.Percent;
+                    this.tblMain.ColumnStyles[CI_ColOffset].Width = 32;
                     this.lblRowOffset.Text = MultiLang.ml.ml_string(902, "Find");
                     this.lblColOffset.Text = MultiLang.ml.ml_string(903, "Replace");
                     this.txtRowOffset.Text = "";
