@@ -754,11 +754,11 @@ namespace rbnAutoMacro.UserCtrl
 
                 if (this.rngSelection != null)
                 {
-                    Microsoft.Office.Interop.Excel.Worksheet wsTemp = null;
-                    wsTemp = (Microsoft.Office.Interop.Excel.Worksheet)rngSelection.Parent;
-                    this.cbxSheet.Text = wsTemp.Name;
-                    if (wsTemp != null)
-                        Marshal.ReleaseComObject(wsTemp);
+                    Microsoft.Office.Interop.Excel.Worksheet wsSelection = null;
+                    wsSelection = (Microsoft.Office.Interop.Excel.Worksheet)rngSelection.Parent;
+                    this.cbxSheet.Text = wsSelection.Name;
+                    if (wsSelection != null)
+                        Marshal.ReleaseComObject(wsSelection);
 
                     // Dollar signs are stripped so the address is relative, e.g. "$B$2:$C$4"
                     // becomes "B2:C4".
