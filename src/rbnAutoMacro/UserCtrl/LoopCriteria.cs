@@ -679,22 +679,22 @@ namespace rbnAutoMacro.UserCtrl
                     // Enum.GetNames is ordered by value, so Length - 1 leaves out the shape
                     // criterion with the highest value. The loop casts i, so the enum values are
                     // taken to run 0, 1, 2 and so on.
-                    var chartarys = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
-                    for (var i = 0; i < chartarys; i++)
+                    var nChartCriteria = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
+                    for (var i = 0; i < nChartCriteria; i++)
                         if (i == 0 || i == 2)
                             cbxCriteria.Items.Add(GetCriteriaNameForShape((Enum_Criteria_Item_Shape) i));
                     cbxCriteria.SelectedIndex = 1;
                     break;
                 case Enum_Loops.PivotTables:
-                    var piarys = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
-                    for (var i = 0; i < piarys; i++)
+                    var nPivotTableCriteria = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
+                    for (var i = 0; i < nPivotTableCriteria; i++)
                         if (i == 0 || i == 2)
                             cbxCriteria.Items.Add(GetCriteriaNameForShape((Enum_Criteria_Item_Shape) i));
                     cbxCriteria.SelectedIndex = 1;
                     break;
                 case Enum_Loops.Tables:
-                    var tablearys = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
-                    for (var i = 0; i < tablearys; i++)
+                    var nTableCriteria = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
+                    for (var i = 0; i < nTableCriteria; i++)
                         if (i == 0 || i == 2)
                             cbxCriteria.Items.Add(GetCriteriaNameForShape((Enum_Criteria_Item_Shape) i));
                     cbxCriteria.SelectedIndex = 1;
@@ -706,8 +706,8 @@ namespace rbnAutoMacro.UserCtrl
                 case Enum_Loops.Shapes:
                     // All shape criteria except the one with the highest value are listed here,
                     // unlike charts, pivot tables and tables, which get only two.
-                    var shapearys = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
-                    for (var i = 0; i < shapearys; i++)
+                    var nShapeCriteria = Enum.GetNames(typeof(Enum_Criteria_Item_Shape)).Length - 1;
+                    for (var i = 0; i < nShapeCriteria; i++)
                         cbxCriteria.Items.Add(GetCriteriaNameForShape((Enum_Criteria_Item_Shape) i));
                     cbxCriteria.SelectedIndex = 2;
                     break;
@@ -805,7 +805,7 @@ namespace rbnAutoMacro.UserCtrl
         public void RefreshCriteria()
         {
             cbxComparison.Items.Clear();
-            int i, ary = 0;
+            int i, nCount = 0;
 
             btnSelectSheets.Visible = false;
             var bIsValue = IsCriteriaValue();
@@ -840,8 +840,8 @@ namespace rbnAutoMacro.UserCtrl
             {
                 lblValue.Visible = true;
                 txtValue.Visible = true;
-                ary = Enum.GetNames(typeof(Enum_Comparison_Value)).Length;
-                for (i = 0; i < ary; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Value) i));
+                nCount = Enum.GetNames(typeof(Enum_Comparison_Value)).Length;
+                for (i = 0; i < nCount; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Value) i));
                 txtValue.Tag = ml_string(694, "Value");
             }
             else if (bIsNumber)
@@ -850,16 +850,16 @@ namespace rbnAutoMacro.UserCtrl
                 txtValue.Visible = true;
                 // Only values 0 to 5 of Enum_Comparison_Value are listed here, while the value
                 // case above lists every value.
-                ary = 6;
-                for (i = 0; i < ary; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Value) i));
+                nCount = 6;
+                for (i = 0; i < nCount; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Value) i));
                 txtValue.Tag = ml_string(979, "Number");
             }
             else if (bIsString)
             {
                 lblValue.Visible = true;
                 txtValue.Visible = true;
-                ary = Enum.GetNames(typeof(Enum_Comparison_Name)).Length;
-                for (i = 0; i < ary; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Name) i));
+                nCount = Enum.GetNames(typeof(Enum_Comparison_Name)).Length;
+                for (i = 0; i < nCount; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Name) i));
                 txtValue.Tag = ml_string(703, "Name");
                 if (_loopType == Enum_Loops.Sheets)
                     cbxComparison.SelectedIndex = 0;
@@ -870,8 +870,8 @@ namespace rbnAutoMacro.UserCtrl
             {
                 lblValue.Visible = false;
                 txtValue.Visible = false;
-                ary = Enum.GetNames(typeof(Enum_Comparison_Type)).Length;
-                for (i = 0; i < ary; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Type) i));
+                nCount = Enum.GetNames(typeof(Enum_Comparison_Type)).Length;
+                for (i = 0; i < nCount; i++) cbxComparison.Items.Add(GetComparisonName((Enum_Comparison_Type) i));
                 lblComparison.Text = ml_string(623, "Type");
             }
 
@@ -1066,9 +1066,9 @@ namespace rbnAutoMacro.UserCtrl
         private void CbxComparison_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The value box is shown except for the IsText comparison or criteria position 1.
-            var isString = cbxComparison.Text != ml_string(715, "IsText") && cbxCriteria.SelectedIndex != 1;
-            lblValue.Visible = isString;
-            txtValue.Visible = isString;
+            var bShowValue = cbxComparison.Text != ml_string(715, "IsText") && cbxCriteria.SelectedIndex != 1;
+            lblValue.Visible = bShowValue;
+            txtValue.Visible = bShowValue;
 
             if (CriteriaChanged != null)
                 CriteriaChanged.Invoke(null, null);
