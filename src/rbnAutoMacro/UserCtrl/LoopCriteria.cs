@@ -748,9 +748,9 @@ namespace rbnAutoMacro.UserCtrl
         private bool IsCriteriaValue()
         {
             var idx = cbxCriteria.SelectedIndex;
-            if (_loopType == Enum_Loops.Cells && idx == 0 ||
-                _loopType == Enum_Loops.Rows && idx == 0 ||
-                _loopType == Enum_Loops.Columns && idx == 0)
+            if (_loopType == Enum_Loops.Cells && idx == (int)Enum_Criteria_Item_Cell.Value ||
+                _loopType == Enum_Loops.Rows && idx == (int)Enum_Criteria_Item_RowsAndColumns.Value ||
+                _loopType == Enum_Loops.Columns && idx == (int)Enum_Criteria_Item_RowsAndColumns.Value)
                 return true;
             return false;
         }
@@ -758,7 +758,7 @@ namespace rbnAutoMacro.UserCtrl
         private bool IsCriteriaNumber()
         {
             var idx = cbxCriteria.SelectedIndex;
-            if (_loopType == Enum_Loops.Sheets && idx == 1)
+            if (_loopType == Enum_Loops.Sheets && idx == (int)Enum_Criteria_Item_Sheet.SheetByPosition)
                 return true;
             return false;
         }
@@ -770,10 +770,10 @@ namespace rbnAutoMacro.UserCtrl
         private bool IsCriteriaString()
         {
             var idx = cbxCriteria.SelectedIndex;
-            if (_loopType == Enum_Loops.Cells && idx == 10 ||
-                _loopType == Enum_Loops.Workbooks && idx == 0 ||
-                _loopType == Enum_Loops.Sheets && idx == 0 ||
-                _loopType == Enum_Loops.Shapes && idx == 0 ||
+            if (_loopType == Enum_Loops.Cells && idx == (int)Enum_Criteria_Item_Cell.Style ||
+                _loopType == Enum_Loops.Workbooks && idx == (int)Enum_Criteria_Item_WorkBook.Name ||
+                _loopType == Enum_Loops.Sheets && idx == (int)Enum_Criteria_Item_Sheet.SheetByName ||
+                _loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Name ||
                 _loopType == Enum_Loops.Charts && idx == 0 ||
                 _loopType == Enum_Loops.PivotTables && idx == 0 ||
                 _loopType == Enum_Loops.NamedRanges ||
@@ -789,8 +789,8 @@ namespace rbnAutoMacro.UserCtrl
         private bool IsCriteriaType()
         {
             var idx = cbxCriteria.SelectedIndex;
-            if (_loopType == Enum_Loops.Shapes && idx == 1 ||
-                _loopType == Enum_Loops.Shapes && idx == 1)
+            if (_loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Type ||
+                _loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Type)
                 return true;
             return false;
         }
@@ -831,7 +831,7 @@ namespace rbnAutoMacro.UserCtrl
                     lblNth.Text = ml_string(720, "nth");
             }
 
-            if (LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == 0)
+            if (LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Sheet.SheetByName)
                 btnSelectSheets.Visible = true;
             else
                 btnSelectSheets.Visible = false;
@@ -864,7 +864,7 @@ namespace rbnAutoMacro.UserCtrl
                 if (_loopType == Enum_Loops.Sheets)
                     cbxComparison.SelectedIndex = 0;
                 else
-                    cbxComparison.SelectedIndex = 6;
+                    cbxComparison.SelectedIndex = (int)Enum_Comparison_Name.Contains;
             }
             else if (bIsType)
             {
@@ -907,7 +907,7 @@ namespace rbnAutoMacro.UserCtrl
                     txtValue.Visible = true;
                     cbxComparison.Enabled = true;
                 }
-                else if (cbxCriteria.SelectedIndex == 3)
+                else if (cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Cell.nth)
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;
@@ -947,7 +947,7 @@ namespace rbnAutoMacro.UserCtrl
                     cbxComparison.Visible = true;
                     txtValue.Visible = true;
                 }
-                else if (cbxCriteria.SelectedIndex == 4)
+                else if (cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_RowsAndColumns.nth)
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;
