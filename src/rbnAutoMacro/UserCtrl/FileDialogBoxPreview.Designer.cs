@@ -321,12 +321,12 @@ namespace rbnAutoMacro.UserCtrl
 				this.pnlFolder.Visible = false;
 				this.pnlSave.Visible = false;
 				this.pnlFile.Visible = true;
-				pnlBrowser.Height = (int)(213 - pnlTitle.Height - pnlFile.Height);
+				pnlBrowser.Height = 213 - pnlTitle.Height - pnlFile.Height;
 			} else if (_type == Utils.Enum_FileDialogBox_Type.SaveAs) {
 				this.pnlFile.Visible = false;
 				this.pnlFolder.Visible = false;
 				this.pnlSave.Visible = true;
-				pnlBrowser.Height = (int)(213 - pnlTitle.Height - pnlSave.Height);
+				pnlBrowser.Height = 213 - pnlTitle.Height - pnlSave.Height;
 			}
 			this.Visible = true;
 		}
@@ -361,8 +361,7 @@ namespace rbnAutoMacro.UserCtrl
 		public void SetFilters(ListBox lst)
 		{
 			if (lst.Items.Count > 0) {
-				string txt = lst.Items[0].ToString();
-				this.lblFilter.Text = txt;
+				this.lblFilter.Text = lst.Items[0].ToString();
 			} else {
 				this.lblFilter.Text = MultiLang.ml.ml_string(416, "All Files (*.*)");
 			}
