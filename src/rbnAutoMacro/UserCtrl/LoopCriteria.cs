@@ -789,8 +789,7 @@ namespace rbnAutoMacro.UserCtrl
         private bool IsCriteriaType()
         {
             var idx = cbxCriteria.SelectedIndex;
-            if (_loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Type ||
-                _loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Type)
+            if (_loopType == Enum_Loops.Shapes && idx == (int)Enum_Criteria_Item_Shape.Type)
                 return true;
             return false;
         }
