@@ -15,38 +15,38 @@ namespace rbnAutoMacro.Forms {
             if (!criteria.Enabled) {
                 return "";
             }
-            string str2 = "";
-            string str3 = "nm.Name";
+            string strCrtCode = "";
+            string strOperand = "nm.Name";
             string cmpVal = criteria.CrtValue;
             switch (((Enum_Comparison_Name) criteria.CmpIndex)) {
                 case Enum_Comparison_Name.Contains:
-                    str2 = str3 + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.DoesNotContain:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.Equals:
-                    str2 = str3 + " = " + StringUtils.PutQuote(cmpVal);
+                    strCrtCode = strOperand + " = " + StringUtils.PutQuote(cmpVal);
                     break;
                 case Enum_Comparison_Name.DoesNotEqual:
-                    str2 = str3 + " <> " + StringUtils.PutQuote(cmpVal);
+                    strCrtCode = strOperand + " <> " + StringUtils.PutQuote(cmpVal);
                     break;
                 case Enum_Comparison_Name.BeginsWith:
-                    str2 = str3 + " Like " + StringUtils.PutQuote(cmpVal + "*");
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote(cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.DoesNotBeginWith:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote(cmpVal + "*");
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote(cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.EndsWith:
-                    str2 = str3 + " Like " + StringUtils.PutQuote("*" + cmpVal);
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal);
                     break;
                 case Enum_Comparison_Name.DoesNotEndWith:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote("*" + cmpVal);
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal);
                     break;
                 default:
-                    return str2;
+                    return strCrtCode;
             }
-            return str2;
+            return strCrtCode;
         }
 
         /// <summary>
@@ -57,38 +57,38 @@ namespace rbnAutoMacro.Forms {
             if (!criteria.Enabled) {
                 return "";
             }
-            string str2 = "";
-            string str3 = "ar(i)";
+            string strCrtCode = "";
+            string strOperand = "ar(i)";
             string cmpVal = criteria.CrtValue;
             switch (((Enum_Comparison_Name) criteria.CmpIndex)) {
                 case Enum_Comparison_Name.Contains:
-                    str2 = str3 + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.DoesNotContain:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.Equals:
-                    str2 = str3 + " = " + StringUtils.PutQuote(cmpVal);
+                    strCrtCode = strOperand + " = " + StringUtils.PutQuote(cmpVal);
                     break;
                 case Enum_Comparison_Name.DoesNotEqual:
-                    str2 = str3 + " <> " + StringUtils.PutQuote(cmpVal);
+                    strCrtCode = strOperand + " <> " + StringUtils.PutQuote(cmpVal);
                     break;
                 case Enum_Comparison_Name.BeginsWith:
-                    str2 = str3 + " Like " + StringUtils.PutQuote(cmpVal + "*");
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote(cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.DoesNotBeginWith:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote(cmpVal + "*");
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote(cmpVal + "*");
                     break;
                 case Enum_Comparison_Name.EndsWith:
-                    str2 = str3 + " Like " + StringUtils.PutQuote("*" + cmpVal);
+                    strCrtCode = strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal);
                     break;
                 case Enum_Comparison_Name.DoesNotEndWith:
-                    str2 = "Not " + str3 + " Like " + StringUtils.PutQuote("*" + cmpVal);
+                    strCrtCode = "Not " + strOperand + " Like " + StringUtils.PutQuote("*" + cmpVal);
                     break;
                 default:
-                    return str2;
+                    return strCrtCode;
             }
-            return str2;
+            return strCrtCode;
         }
 
         /// <summary>
@@ -212,35 +212,35 @@ namespace rbnAutoMacro.Forms {
         /// slots holds this action. The overloads below use indexes 1 to 4 in the same way.
         /// </summary>
         private bool IncludeAction(Enum_Actions_Cell value) {
-            if ((cbxLoops.SelectedIndex == 0) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
+            if ((cbxLoops.SelectedIndex == (int) Enum_Loops.Cells) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
                 return true;
             }
             return false;
         }
 
         private bool IncludeAction(Enum_Actions_Row value) {
-            if ((cbxLoops.SelectedIndex == 1) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
+            if ((cbxLoops.SelectedIndex == (int) Enum_Loops.Rows) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
                 return true;
             }
             return false;
         }
 
         private bool IncludeAction(Enum_Actions_Column value) {
-            if ((cbxLoops.SelectedIndex == 2) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
+            if ((cbxLoops.SelectedIndex == (int) Enum_Loops.Columns) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
                 return true;
             }
             return false;
         }
 
         private bool IncludeAction(Enum_Actions_Sheet value) {
-            if ((cbxLoops.SelectedIndex == 3) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
+            if ((cbxLoops.SelectedIndex == (int) Enum_Loops.Sheets) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
                 return true;
             }
             return false;
         }
 
         private bool IncludeAction(Enum_Actions_Workbook value) {
-            if ((cbxLoops.SelectedIndex == 4) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
+            if ((cbxLoops.SelectedIndex == (int) Enum_Loops.Workbooks) && ((loopAction1.ActIndex == ((int) value)) || (loopAction2.ActIndex == ((int) value)) || (loopAction3.ActIndex == ((int) value)))) {
                 return true;
             }
             return false;
@@ -252,34 +252,34 @@ namespace rbnAutoMacro.Forms {
         /// not 0, 1 or 2.
         /// </summary>
         private int CheckActionIndex() {
-            if (cbxLoops.SelectedIndex == 0) {
-                if ((loopAction1.ActIndex == 14) || (loopAction1.ActIndex == 13) || (loopAction1.ActIndex == 18) || (loopAction1.ActIndex == 17)) {
+            if (cbxLoops.SelectedIndex == (int) Enum_Loops.Cells) {
+                if ((loopAction1.ActIndex == (int) Enum_Actions_Cell.RowDelete) || (loopAction1.ActIndex == (int) Enum_Actions_Cell.RowInsert) || (loopAction1.ActIndex == (int) Enum_Actions_Cell.ColumnDelete) || (loopAction1.ActIndex == (int) Enum_Actions_Cell.ColumnInsert)) {
                     return loopAction1.ActIndex;
                 }
-                if ((loopAction2.ActIndex == 14) || (loopAction2.ActIndex == 13) || (loopAction2.ActIndex == 18) || (loopAction2.ActIndex == 17)) {
+                if ((loopAction2.ActIndex == (int) Enum_Actions_Cell.RowDelete) || (loopAction2.ActIndex == (int) Enum_Actions_Cell.RowInsert) || (loopAction2.ActIndex == (int) Enum_Actions_Cell.ColumnDelete) || (loopAction2.ActIndex == (int) Enum_Actions_Cell.ColumnInsert)) {
                     return loopAction2.ActIndex;
                 }
-                if ((loopAction3.ActIndex == 14) || (loopAction3.ActIndex == 13) || (loopAction3.ActIndex == 18) || (loopAction3.ActIndex == 17)) {
+                if ((loopAction3.ActIndex == (int) Enum_Actions_Cell.RowDelete) || (loopAction3.ActIndex == (int) Enum_Actions_Cell.RowInsert) || (loopAction3.ActIndex == (int) Enum_Actions_Cell.ColumnDelete) || (loopAction3.ActIndex == (int) Enum_Actions_Cell.ColumnInsert)) {
                     return loopAction3.ActIndex;
                 }
-            } else if (cbxLoops.SelectedIndex == 1) {
-                if ((loopAction1.ActIndex == 1) || (loopAction1.ActIndex == 2)) {
+            } else if (cbxLoops.SelectedIndex == (int) Enum_Loops.Rows) {
+                if ((loopAction1.ActIndex == (int) Enum_Actions_Row.Delete) || (loopAction1.ActIndex == (int) Enum_Actions_Row.Insert)) {
                     return loopAction1.ActIndex;
                 }
-                if ((loopAction2.ActIndex == 1) || (loopAction2.ActIndex == 2)) {
+                if ((loopAction2.ActIndex == (int) Enum_Actions_Row.Delete) || (loopAction2.ActIndex == (int) Enum_Actions_Row.Insert)) {
                     return loopAction2.ActIndex;
                 }
-                if ((loopAction3.ActIndex == 1) || (loopAction3.ActIndex == 2)) {
+                if ((loopAction3.ActIndex == (int) Enum_Actions_Row.Delete) || (loopAction3.ActIndex == (int) Enum_Actions_Row.Insert)) {
                     return loopAction3.ActIndex;
                 }
-            } else if (cbxLoops.SelectedIndex == 2) {
-                if ((loopAction1.ActIndex == 1) || (loopAction1.ActIndex == 2)) {
+            } else if (cbxLoops.SelectedIndex == (int) Enum_Loops.Columns) {
+                if ((loopAction1.ActIndex == (int) Enum_Actions_Column.Delete) || (loopAction1.ActIndex == (int) Enum_Actions_Column.Insert)) {
                     return loopAction1.ActIndex;
                 }
-                if ((loopAction2.ActIndex == 1) || (loopAction2.ActIndex == 2)) {
+                if ((loopAction2.ActIndex == (int) Enum_Actions_Column.Delete) || (loopAction2.ActIndex == (int) Enum_Actions_Column.Insert)) {
                     return loopAction2.ActIndex;
                 }
-                if ((loopAction3.ActIndex == 1) || (loopAction3.ActIndex == 2)) {
+                if ((loopAction3.ActIndex == (int) Enum_Actions_Column.Delete) || (loopAction3.ActIndex == (int) Enum_Actions_Column.Insert)) {
                     return loopAction3.ActIndex;
                 }
             }
