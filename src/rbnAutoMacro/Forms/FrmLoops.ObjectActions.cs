@@ -13,8 +13,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForSheetAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Sheet i = (Utils.Enum_Actions_Sheet)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Sheet)action.ActIndex)
             {
                 case Utils.Enum_Actions_Sheet.Delete:
                     // Alerts are switched off just around ws.Delete so Excel's delete confirmation
@@ -29,15 +28,15 @@ namespace rbnAutoMacro.Forms
                 case Utils.Enum_Actions_Sheet.Move:
                 case Utils.Enum_Actions_Sheet.Copy:
                     string strBeforeOrAfter = action.ActBeforeOrAfter;
-                    bool strByWhat = action.ActByWhat;
+                    bool bByWhat = action.ActByWhat;
                     string strByWhichsheet = action.ActByWhichsheet;
-                    // Copy is recognised only by the raw index 9; every other value reaching this
-                    // branch emits Move, so renumbering Enum_Actions_Sheet must keep Copy at 9.
-                    string ActIndex = action.ActIndex == 9 ? "Copy" : "Move";
+                    // Copy is recognised only by Enum_Actions_Sheet.Copy; every other value reaching
+                    // this branch emits Move.
+                    string strMoveOrCopy = action.ActIndex == (int)Utils.Enum_Actions_Sheet.Copy ? "Copy" : "Move";
                     // When ActByWhat is true the target is a sheet name and is quoted. Otherwise a
                     // numeric entry passes through as an index, so Before and "3" with Copy gives
                     // "ws.Copy Before:=Sheets(3)".
-                    if (strByWhat)
+                    if (bByWhat)
                     {
                         strByWhichsheet = strByWhichsheet.PutQuote();
                     }
@@ -55,7 +54,7 @@ namespace rbnAutoMacro.Forms
                             strByWhichsheet = "0";
                         }
                     }
-                    strCode = strCode.AddCode("ws." + ActIndex + " " + strBeforeOrAfter + ":=Sheets(" + strByWhichsheet + ")", ns);
+                    strCode = strCode.AddCode("ws." + strMoveOrCopy + " " + strBeforeOrAfter + ":=Sheets(" + strByWhichsheet + ")", ns);
                     break;
                 case Utils.Enum_Actions_Sheet.Hide:
                     strCode = strCode.AddCode("ws.Visible = False", ns);
@@ -124,8 +123,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForWorkbookAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Workbook i = (Utils.Enum_Actions_Workbook)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Workbook)action.ActIndex)
             {
                 case Utils.Enum_Actions_Workbook.Save:
                     strCode = strCode.AddCode("wb.Save", ns);
@@ -170,8 +168,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForShapeAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Shape i = (Utils.Enum_Actions_Shape)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Shape)action.ActIndex)
             {
                 case Utils.Enum_Actions_Shape.Delete:
                     strCode = strCode.AddCode("shp.Delete", ns);
@@ -209,8 +206,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForChartAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Object i = (Utils.Enum_Actions_Object)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Object)action.ActIndex)
             {
                 case Utils.Enum_Actions_Object.Delete:
                     strCode = strCode.AddCode("cht.Delete", ns);
@@ -235,8 +231,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForPivotTableAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_PivotTable i = (Utils.Enum_Actions_PivotTable)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_PivotTable)action.ActIndex)
             {
                 case Utils.Enum_Actions_PivotTable.Delete:
                     strCode = strCode.AddCode("pvt.ClearTable", ns);
@@ -265,8 +260,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForTableAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Object i = (Utils.Enum_Actions_Object)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Object)action.ActIndex)
             {
                 case Utils.Enum_Actions_Object.Delete:
                     strCode = strCode.AddCode("tbl.Delete", ns);
@@ -292,8 +286,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForNumberAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_Number i = (Utils.Enum_Actions_Number)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_Number)action.ActIndex)
             {
                 case Utils.Enum_Actions_Number.Count:
                     // The counter name is built from action.No, so No 2 gives "m2 = m2 + 1".
@@ -310,8 +303,7 @@ namespace rbnAutoMacro.Forms
             // Numeric values are assigned bare and anything else as a string literal, so "7" gives
             // MyArray(x) = 7 and abc gives MyArray(x) = "abc".
             string strActValueForMyArray = IsNumeric(action.ActValue) ? action.ActValue : action.ActValue.PutQuote();
-            Utils.Enum_Actions_ArrayItem i = (Utils.Enum_Actions_ArrayItem)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_ArrayItem)action.ActIndex)
             {
                 case Utils.Enum_Actions_ArrayItem.SetValue:
                     strCode = strCode.AddCode("MyArray(x) = " + strActValueForMyArray, ns);
@@ -324,8 +316,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForNamedRangesAction(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_NamedRanges i = (Utils.Enum_Actions_NamedRanges)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_NamedRanges)action.ActIndex)
             {
                 case Utils.Enum_Actions_NamedRanges.Delete:
                     strCode = strCode.AddCode("nm.Delete", ns);
@@ -349,8 +340,7 @@ namespace rbnAutoMacro.Forms
         private void AddCodeForExternalLinks(UserCtrl.LoopAction action, int ns)
         {
             if (!action.Enabled) return;
-            Utils.Enum_Actions_ExternalLinks i = (Utils.Enum_Actions_ExternalLinks)action.ActIndex;
-            switch (i)
+            switch ((Utils.Enum_Actions_ExternalLinks)action.ActIndex)
             {
                 case Utils.Enum_Actions_ExternalLinks.BreakLink:
                     // xlLinkTypeExcelLinks limits the break to links to other Excel workbooks.

@@ -38,7 +38,7 @@ namespace rbnAutoMacro.Forms
 						strCode = Utils.StringUtils.AddCode(strCode, "nRowOffset = Cell.Row - rngLoop.Row", ns, 1);
 						strCode = Utils.StringUtils.AddCode(strCode, "nColOffset = Cell.Column - rngLoop.Column", ns, 1);
 					}
-					if (action.ActIndex == 3)
+					if (action.ActIndex == (int)Utils.Enum_Actions_Cell.CopyPaste)
 					{
 						strCode = Utils.StringUtils.AddCode(strCode, "Cell.Copy", ns, 1);
 					}
@@ -204,7 +204,7 @@ namespace rbnAutoMacro.Forms
 					break;
 				case Utils.Enum_Actions_Column.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
-					if (action.ActIndex == 9)
+					if (action.ActIndex == (int)Utils.Enum_Actions_Column.CopyPaste)
 					{
 						strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.Copy", ns, 1);
 					}
@@ -268,7 +268,7 @@ namespace rbnAutoMacro.Forms
 					break;
 				case Utils.Enum_Actions_Column.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
-					if (action.ActIndex == 9)
+					if (action.ActIndex == (int)Utils.Enum_Actions_Column.CopyPaste)
 					{
 						strCode = Utils.StringUtils.AddCode(strCode, "iCol.Copy", ns, 1);
 					}
@@ -334,7 +334,7 @@ namespace rbnAutoMacro.Forms
 					break;
 				case Utils.Enum_Actions_Row.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
-					if (action.ActIndex == 9)
+					if (action.ActIndex == (int)Utils.Enum_Actions_Row.CopyPaste)
 					{
 						strCode = Utils.StringUtils.AddCode(strCode, $"{rng}.Copy", ns, 1);
 					}
@@ -397,7 +397,7 @@ namespace rbnAutoMacro.Forms
 					break;
 				case Utils.Enum_Actions_Row.CopyPaste:
 					strCode = Utils.StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + Utils.StringUtils.PutQuote(action.ActSheet) + ").Range(" + Utils.StringUtils.PutQuote(action.ActValue) + ")", ns, 1);
-					if (action.ActIndex == 9)
+					if (action.ActIndex == (int)Utils.Enum_Actions_Row.CopyPaste)
 					{
 						strCode = Utils.StringUtils.AddCode(strCode, "iRow.Copy", ns, 1);
 					}
