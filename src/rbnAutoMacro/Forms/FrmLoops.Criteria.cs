@@ -139,7 +139,7 @@ namespace rbnAutoMacro.Forms
             // Index 1 uses the value comparisons and inserts the value unquoted, so the input must
             // already be valid VBA, such as a number. Every other index treats the value as one or
             // more names.
-            if (criteria.CrtIndex == 1)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_Sheet.SheetByPosition)
             {
                 switch ((Enum_Comparison_Value)criteria.CmpIndex)
                 {
@@ -233,36 +233,36 @@ namespace rbnAutoMacro.Forms
         {
             if (!criteria.Enabled) return "";
             string crtCode = "";
-            var wsName = "wb.Name";
+            var wbName = "wb.Name";
             var value = criteria.CrtValue;
-            if (criteria.CrtIndex == 0)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.Name)
             {
                 switch ((Enum_Comparison_Name)criteria.CmpIndex)
                 {
                     case Enum_Comparison_Name.Equals:
-                        crtCode = wsName + " = " + StringUtils.PutQuote(value); break;
+                        crtCode = wbName + " = " + StringUtils.PutQuote(value); break;
                     case Enum_Comparison_Name.DoesNotEqual:
-                        crtCode = wsName + " <> " + StringUtils.PutQuote(value); break;
+                        crtCode = wbName + " <> " + StringUtils.PutQuote(value); break;
                     case Enum_Comparison_Name.BeginsWith:
-                        crtCode = wsName + " Like " + StringUtils.PutQuote(value + "*"); break;
+                        crtCode = wbName + " Like " + StringUtils.PutQuote(value + "*"); break;
                     case Enum_Comparison_Name.DoesNotBeginWith:
-                        crtCode = "Not " + wsName + " Like " + StringUtils.PutQuote(value + "*"); break;
+                        crtCode = "Not " + wbName + " Like " + StringUtils.PutQuote(value + "*"); break;
                     case Enum_Comparison_Name.EndsWith:
-                        crtCode = wsName + " Like " + StringUtils.PutQuote("*" + value); break;
+                        crtCode = wbName + " Like " + StringUtils.PutQuote("*" + value); break;
                     case Enum_Comparison_Name.DoesNotEndWith:
-                        crtCode = "Not " + wsName + " Like " + StringUtils.PutQuote("*" + value); break;
+                        crtCode = "Not " + wbName + " Like " + StringUtils.PutQuote("*" + value); break;
                     case Enum_Comparison_Name.Contains:
-                        crtCode = wsName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
+                        crtCode = wbName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
                     case Enum_Comparison_Name.DoesNotContain:
-                        crtCode = "Not " + wsName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
+                        crtCode = "Not " + wbName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
                 }
             }
-            else if (criteria.CrtIndex == 2)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.AllExceptThisWorkbook)
             {
                 // ThisWorkbook is the workbook containing the running macro, not the active one.
-                crtCode = wsName + " <> ThisWorkbook.Name";
+                crtCode = wbName + " <> ThisWorkbook.Name";
             }
-            else if (criteria.CrtIndex == 1)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.AllWorkbook)
             {
                 // An empty string here looks the same to the caller as a disabled criterion.
                 crtCode = "";
@@ -281,7 +281,7 @@ namespace rbnAutoMacro.Forms
             string crtCode = "";
             string propName = "";
             string value = criteria.CrtValue;            
-            if (criteria.CrtIndex == 0)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Name)
             {
                 propName = "shp.Name";
                 value = criteria.CrtValue;
@@ -306,7 +306,7 @@ namespace rbnAutoMacro.Forms
                         crtCode = "Not " + propName + " Like " + StringUtils.PutQuote("*" + value + "*"); break;
                 }
             }
-            else if (criteria.CrtIndex == 1)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Type)
             {
                 propName = "shp.Type";
                 
@@ -352,11 +352,11 @@ namespace rbnAutoMacro.Forms
                 // an operator.
                 crtCode = propName + " = " + value;
             }
-            else if (criteria.CrtIndex == 2)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.AllOnActiveSheet)
             {
                 crtCode = "";
             }
-            else if (criteria.CrtIndex == 3)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.AllInWorkbook)
             {
                 crtCode = "";
             }
