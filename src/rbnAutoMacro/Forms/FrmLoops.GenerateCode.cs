@@ -41,8 +41,8 @@ namespace rbnAutoMacro.Forms
                     {
                         string strLoopRange = "";
                         string strRange = txtRange.Text.Trim();
-                        string strRangeRow = "A";
-                        string strRangeCol = "1";
+                        string strRangeCol = "A";
+                        string strRangeRow = "1";
                         string strEndCell = cbxEndCell.Text.Trim();
                         string strEndCellCol = "A";
                         int index;
@@ -55,13 +55,13 @@ namespace rbnAutoMacro.Forms
                                 strRange = strRange.Substring(0, index);
                             }
 
-                            // strRangeRow receives every character that is not a digit or '-', and
-                            // strRangeCol what is left. For example, "B5" gives "B" and "5". With
+                            // strRangeCol receives every character that is not a digit or '-', and
+                            // strRangeRow what is left. For example, "B5" gives "B" and "5". With
                             // an empty txtRange the defaults "A" and "1" are kept.
-                            strRangeRow = new string(strRange.Where(c => (c < '0' || c > '9') && c != '-').ToArray());
-                            if (strRangeRow != "")
+                            strRangeCol = new string(strRange.Where(c => (c < '0' || c > '9') && c != '-').ToArray());
+                            if (strRangeCol != "")
                             {
-                                strRangeCol = strRange.Replace(strRangeRow, "");
+                                strRangeRow = strRange.Replace(strRangeCol, "");
                             }
                             
                         }
@@ -161,7 +161,7 @@ namespace rbnAutoMacro.Forms
                             // This builds a range that ends on the last used row, in the start
                             // cell's letter column. For example, "B5" with letters "B" gives the
                             // VBA expression "B5:B" & nLastRow.
-                            strLoopRange = StringUtils.PutQuote(strRange +":"+ strRangeRow) + " & nLastRow";
+                            strLoopRange = StringUtils.PutQuote(strRange +":"+ strRangeCol) + " & nLastRow";
                         }
                         else if ((cbxEndCell.Items.Count > 1) && (strEndCell.ToLower() == cbxEndCell.Items[1].ToString().ToLower()))//Last Col
                         {
@@ -173,7 +173,7 @@ namespace rbnAutoMacro.Forms
                             // The end column comes from colLetter, but the end row stays at the
                             // start cell's digits. For example, "B5" gives "B5:" & colLetter &
                             // "5", which is a single-row range.
-                            strLoopRange = StringUtils.PutQuote(strRange +":") + " & colLetter & " + StringUtils.PutQuote(strRangeCol);
+                            strLoopRange = StringUtils.PutQuote(strRange +":") + " & colLetter & " + StringUtils.PutQuote(strRangeRow);
                         }
                         else if ((cbxEndCell.Items.Count > 0) && (strEndCell.ToLower() == cbxEndCell.Items[0].ToString().ToLower()))//Last Cell
                         {
@@ -190,19 +190,19 @@ namespace rbnAutoMacro.Forms
 
                         }
                         
-                        string cols1 = "ws.Range(" + strLoopRange + ")";
+                        string strRngLoop = "ws.Range(" + strLoopRange + ")";
 
                         // Without criteria, each action is written once against the whole range,
                         // with no loop.
                         if (chkDefineCriteria.Checked == false)
                         {
-                            AddCodeForCellActionNoLoop(loopAction1, cols1, iIndentLevel);
-                            AddCodeForCellActionNoLoop(loopAction2, cols1, iIndentLevel);
-                            AddCodeForCellActionNoLoop(loopAction3, cols1, iIndentLevel);
+                            AddCodeForCellActionNoLoop(loopAction1, strRngLoop, iIndentLevel);
+                            AddCodeForCellActionNoLoop(loopAction2, strRngLoop, iIndentLevel);
+                            AddCodeForCellActionNoLoop(loopAction3, strRngLoop, iIndentLevel);
                         }
                         else
                         {
-                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + cols1, iIndentLevel, 2);
+                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + strRngLoop, iIndentLevel, 2);
                             if (iActionIndex != -1)
                             {
                                 // These turn rngLoop into index bounds. For example, rngLoop at
@@ -213,7 +213,7 @@ namespace rbnAutoMacro.Forms
                                 strCode = StringUtils.AddCode(strCode, "nStartCol = rngLoop.Column", iIndentLevel, 1);
                                 strCode = StringUtils.AddCode(strCode, "nLastCol = nStartCol + rngLoop.Columns.Count - 1", iIndentLevel, 2);
                             }
-                            if ((iActionIndex == 14) || (iActionIndex == 13))
+                            if ((iActionIndex == (int)Enum_Actions_Cell.RowDelete) || (iActionIndex == (int)Enum_Actions_Cell.RowInsert))
                             {
                                 // For action indices 13 and 14, rows are walked from last to
                                 // first. With a backwards walk, removing the current row does not
@@ -224,7 +224,7 @@ namespace rbnAutoMacro.Forms
                                 iIndentLevel += 4;
                                 strCode = StringUtils.AddCode(strCode, "Set Cell = ws.Cells(i, j)", iIndentLevel, 1);
                             }
-                            else if ((iActionIndex == 18) || (iActionIndex == 17))
+                            else if ((iActionIndex == (int)Enum_Actions_Cell.ColumnDelete) || (iActionIndex == (int)Enum_Actions_Cell.ColumnInsert))
                             {
                                 // For action indices 17 and 18, columns are walked from last to
                                 // first, with rows inner, so removing a column leaves earlier
@@ -248,10 +248,9 @@ namespace rbnAutoMacro.Forms
 
                             // The delegate lets GenerateCrtCode write the cell-specific action
                             // code inside whatever criteria blocks it emits.
-                            DelegateAddCodeForAction d = new DelegateAddCodeForAction(this.AddCodeForCellAction);
-                            GenerateCrtCode(strCrtCellC1, strCrtCellC2, strCrtCellC3, iIndentLevel, d);
+                            GenerateCrtCode(strCrtCellC1, strCrtCellC2, strCrtCellC3, iIndentLevel, this.AddCodeForCellAction);
 
-                            if ((iActionIndex == 14) || (iActionIndex == 13))
+                            if ((iActionIndex == (int)Enum_Actions_Cell.RowDelete) || (iActionIndex == (int)Enum_Actions_Cell.RowInsert))
                             {
                                 // Next lines must close in the reverse order of the For lines
                                 // above. The assignment inside the argument lowers iIndentLevel
@@ -260,7 +259,7 @@ namespace rbnAutoMacro.Forms
                                 strCode = StringUtils.AddCode(strCode, "Next j", iIndentLevel = iIndentLevel - 4, 1);
                                 strCode = StringUtils.AddCode(strCode, "Next i", iIndentLevel = iIndentLevel - 4, 1);
                             }
-                            else if ((iActionIndex == 18) || (iActionIndex == 17))
+                            else if ((iActionIndex == (int)Enum_Actions_Cell.ColumnDelete) || (iActionIndex == (int)Enum_Actions_Cell.ColumnInsert))
                             {
                                 strCode = StringUtils.AddCode(strCode, "Next i", iIndentLevel = iIndentLevel - 4, 1);
                                 strCode = StringUtils.AddCode(strCode, "Next j", iIndentLevel = iIndentLevel - 4, 1);
@@ -281,7 +280,7 @@ namespace rbnAutoMacro.Forms
                 case Enum_Loops.Rows:
                     {
                         string strLoopRange = "";
-                        string cols2;
+                        string strRngLoop;
                         string strStartCell = txtRange.Text.Trim();
                         string strEndCell = cbxEndCell.Text.Trim();
 
@@ -348,17 +347,17 @@ namespace rbnAutoMacro.Forms
 
                         // Taking .Rows makes both For Each and Item(i) step over whole rows of the
                         // range.
-                        cols2 = "ws.Range(" + strLoopRange + ").Rows";
+                        strRngLoop = "ws.Range(" + strLoopRange + ").Rows";
 
                         if (chkDefineCriteria.Checked == false)
                         {
-                            AddCodeForRowActionNoLoop(loopAction1, cols2, iIndentLevel);
-                            AddCodeForRowActionNoLoop(loopAction2, cols2, iIndentLevel);
-                            AddCodeForRowActionNoLoop(loopAction3, cols2, iIndentLevel);
+                            AddCodeForRowActionNoLoop(loopAction1, strRngLoop, iIndentLevel);
+                            AddCodeForRowActionNoLoop(loopAction2, strRngLoop, iIndentLevel);
+                            AddCodeForRowActionNoLoop(loopAction3, strRngLoop, iIndentLevel);
                         }
                         else
                         {
-                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + cols2, iIndentLevel, 2);
+                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + strRngLoop, iIndentLevel, 2);
                             if (iActionIndex == -1)
                             {
                                 strCode = StringUtils.AddCode(strCode, "For Each iRow In rngLoop", iIndentLevel, 1);
@@ -379,8 +378,7 @@ namespace rbnAutoMacro.Forms
                             string strCrtRowC2 = MakeCrtCodeForRow(loopCriteria2, iIndentLevel);
                             string strCrtRowC3 = MakeCrtCodeForRow(loopCriteria3, iIndentLevel);
 
-                            DelegateAddCodeForAction d = new DelegateAddCodeForAction(this.AddCodeForRowAction);
-                            GenerateCrtCode(strCrtRowC1, strCrtRowC2, strCrtRowC3, iIndentLevel, d); 
+                            GenerateCrtCode(strCrtRowC1, strCrtRowC2, strCrtRowC3, iIndentLevel, this.AddCodeForRowAction); 
 
                             if (iActionIndex == -1)
                             {
@@ -401,7 +399,7 @@ namespace rbnAutoMacro.Forms
                 case Enum_Loops.Columns:
                     {
                         string strLoopRange = "";
-                        string cols3;
+                        string strRngLoop;
                         string strStartCell = txtRange.Text.Trim();
                         string strEndCell = cbxEndCell.Text.Trim();
 
@@ -473,17 +471,17 @@ namespace rbnAutoMacro.Forms
 
 
                         // Taking .Columns makes For Each and Item(i) step over whole columns.
-                        cols3 = "ws.Range(" + strLoopRange + ").Columns";
+                        strRngLoop = "ws.Range(" + strLoopRange + ").Columns";
 
                         if (chkDefineCriteria.Checked == false)
                         {
-                            AddCodeForColActionNoLoop(loopAction1, cols3, iIndentLevel);
-                            AddCodeForColActionNoLoop(loopAction2, cols3, iIndentLevel);
-                            AddCodeForColActionNoLoop(loopAction3, cols3, iIndentLevel);
+                            AddCodeForColActionNoLoop(loopAction1, strRngLoop, iIndentLevel);
+                            AddCodeForColActionNoLoop(loopAction2, strRngLoop, iIndentLevel);
+                            AddCodeForColActionNoLoop(loopAction3, strRngLoop, iIndentLevel);
                         }
                         else
                         {
-                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + cols3, iIndentLevel, 2);
+                            strCode = StringUtils.AddCode(strCode, "Set rngLoop = " + strRngLoop, iIndentLevel, 2);
                             if (iActionIndex == -1)
                             {
                                 strCode = StringUtils.AddCode(strCode, "For Each iCol In rngLoop", iIndentLevel, 1);
@@ -502,8 +500,7 @@ namespace rbnAutoMacro.Forms
                             string strCrtColC2 = MakeCrtCodeForCol(loopCriteria2, iIndentLevel);
                             string strCrtColC3 = MakeCrtCodeForCol(loopCriteria3, iIndentLevel);
                             
-                            DelegateAddCodeForAction d = new DelegateAddCodeForAction(this.AddCodeForColAction);
-                            GenerateCrtCode(strCrtColC1, strCrtColC2, strCrtColC3, iIndentLevel, d);
+                            GenerateCrtCode(strCrtColC1, strCrtColC2, strCrtColC3, iIndentLevel, this.AddCodeForColAction);
 
                             if (iActionIndex == -1)
                             {
@@ -532,11 +529,10 @@ namespace rbnAutoMacro.Forms
                     string strCrtSheetC2 = MakeCrtCodeForSheet(loopCriteria2, iIndentLevel);
                     string strCrtSheetC3 = MakeCrtCodeForSheet(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d2 = new DelegateAddCodeForAction(this.AddCodeForSheetAction);
                     // The criteria and actions are written 4 deeper than the For Each line, and
                     // the Next line returns to the loop's level.
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtSheetC1, strCrtSheetC2, strCrtSheetC3, iIndentLevel, d2);
+                    GenerateCrtCode(strCrtSheetC1, strCrtSheetC2, strCrtSheetC3, iIndentLevel, this.AddCodeForSheetAction);
 
                     strCode = StringUtils.AddCode(strCode, "Next ws", iIndentLevel = iIndentLevel - 4, 1);
                     break;
@@ -548,9 +544,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtWorkbookC2 = MakeCrtCodeForWorkbook(loopCriteria2, iIndentLevel);
                     string strCrtWorkbookC3 = MakeCrtCodeForWorkbook(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d3 = new DelegateAddCodeForAction(this.AddCodeForWorkbookAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtWorkbookC1, strCrtWorkbookC2, strCrtWorkbookC3, iIndentLevel, d3);
+                    GenerateCrtCode(strCrtWorkbookC1, strCrtWorkbookC2, strCrtWorkbookC3, iIndentLevel, this.AddCodeForWorkbookAction);
                     
                     strCode = StringUtils.AddCode(strCode, "Next wb", iIndentLevel = iIndentLevel - 4, 1);
                     break;
@@ -577,9 +572,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtShapeC2 = MakeCrtCodeForShape(loopCriteria2, iIndentLevel);
                     string strCrtShapeC3 = MakeCrtCodeForShape(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d4 = new DelegateAddCodeForAction(this.AddCodeForShapeAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtShapeC1, strCrtShapeC2, strCrtShapeC3, iIndentLevel, d4);
+                    GenerateCrtCode(strCrtShapeC1, strCrtShapeC2, strCrtShapeC3, iIndentLevel, this.AddCodeForShapeAction);
 
                     strCode = StringUtils.AddCode(strCode, "Next shp", iIndentLevel = iIndentLevel - 4, 1);
                     if (cbxSheet.SelectedIndex == 1)
@@ -608,9 +602,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtChartC2 = MakeCrtCodeForChart(loopCriteria2, iIndentLevel);
                     string strCrtChartC3 = MakeCrtCodeForChart(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d5 = new DelegateAddCodeForAction(this.AddCodeForChartAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtChartC1, strCrtChartC2, strCrtChartC3, iIndentLevel, d5);
+                    GenerateCrtCode(strCrtChartC1, strCrtChartC2, strCrtChartC3, iIndentLevel, this.AddCodeForChartAction);
                     
                     strCode = StringUtils.AddCode(strCode, "Next cht", iIndentLevel = iIndentLevel - 4, 1);
                     if (cbxSheet.SelectedIndex == 1)
@@ -639,9 +632,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtPivotTableC2 = MakeCrtCodeForPivotTable(loopCriteria2, iIndentLevel);
                     string strCrtPivotTableC3 = MakeCrtCodeForPivotTable(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d6 = new DelegateAddCodeForAction(this.AddCodeForPivotTableAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtPivotTableC1, strCrtPivotTableC2, strCrtPivotTableC3, iIndentLevel, d6);
+                    GenerateCrtCode(strCrtPivotTableC1, strCrtPivotTableC2, strCrtPivotTableC3, iIndentLevel, this.AddCodeForPivotTableAction);
                     
                     strCode = StringUtils.AddCode(strCode, "Next pvt", iIndentLevel = iIndentLevel - 4, 1);
                     if (cbxSheet.SelectedIndex == 1)
@@ -670,9 +662,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtTableObjectC2 = MakeCrtCodeForTable(loopCriteria2, iIndentLevel);
                     string strCrtTableObjectC3 = MakeCrtCodeForTable(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d7 = new DelegateAddCodeForAction(this.AddCodeForTableAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtTableObjectC1, strCrtTableObjectC2, strCrtTableObjectC3, iIndentLevel, d7);
+                    GenerateCrtCode(strCrtTableObjectC1, strCrtTableObjectC2, strCrtTableObjectC3, iIndentLevel, this.AddCodeForTableAction);
                     
                     strCode = StringUtils.AddCode(strCode, "Next tbl", iIndentLevel = iIndentLevel - 4, 1);
                     if (cbxSheet.SelectedIndex == 1)
@@ -698,9 +689,8 @@ namespace rbnAutoMacro.Forms
                     string strCrtExternalLinkC2 = MakeCrtCodeForExternalLink(loopCriteria2, iIndentLevel);
                     string strCrtExternalLinkC3 = MakeCrtCodeForExternalLink(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d8 = new DelegateAddCodeForAction(this.AddCodeForExternalLinks);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtExternalLinkC1, strCrtExternalLinkC2, strCrtExternalLinkC3, iIndentLevel, d8);
+                    GenerateCrtCode(strCrtExternalLinkC1, strCrtExternalLinkC2, strCrtExternalLinkC3, iIndentLevel, this.AddCodeForExternalLinks);
 
                     strCode = StringUtils.AddCode(strCode, "Next i", iIndentLevel = iIndentLevel - 4, 1);
                     break;
@@ -711,11 +701,11 @@ namespace rbnAutoMacro.Forms
                     strCode = StringUtils.AddCode(strCode, "For Each nm In Names", iIndentLevel += 4, 1);
                     // Index 0 keeps only names whose parent is a worksheet, and index 1 only those
                     // whose parent is the workbook. Index 2 writes no If.
-                    if (cbxSheet.SelectedIndex == 0)
+                    if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Sheet)
                     {
                         strCode = StringUtils.AddCode(strCode, "If TypeOf nm.Parent Is Worksheet Then", iIndentLevel += 4, 1);
                     }
-                    else if (cbxSheet.SelectedIndex == 1)
+                    else if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Workbook)
                     {
                         strCode = StringUtils.AddCode(strCode, "If TypeOf nm.Parent Is Workbook Then", iIndentLevel += 4, 1);
                     }
@@ -724,13 +714,12 @@ namespace rbnAutoMacro.Forms
                     string strCrtNamedRangesC2 = MakeCrtCodeForNamedRange(loopCriteria2, iIndentLevel);
                     string strCrtNamedRangesC3 = MakeCrtCodeForNamedRange(loopCriteria3, iIndentLevel);
 
-                    DelegateAddCodeForAction d9 = new DelegateAddCodeForAction(this.AddCodeForNamedRangesAction);
                     iIndentLevel += 4;
-                    GenerateCrtCode(strCrtNamedRangesC1, strCrtNamedRangesC2, strCrtNamedRangesC3, iIndentLevel, d9);
+                    GenerateCrtCode(strCrtNamedRangesC1, strCrtNamedRangesC2, strCrtNamedRangesC3, iIndentLevel, this.AddCodeForNamedRangesAction);
 
                     // This End If pairs with the If written for indices 0 and 1, so it has to use
                     // the same index test.
-                    if (cbxSheet.SelectedIndex != 2)
+                    if (cbxSheet.SelectedIndex != (int)Enum_NamedRange_Level.All)
                     {
                         strCode = StringUtils.AddCode(strCode, "End If", iIndentLevel = iIndentLevel - 4, 1);
                     }
@@ -740,10 +729,7 @@ namespace rbnAutoMacro.Forms
 
             // Trailing blank lines are removed before the listing is indented and shown.
             strCode = StringUtils.RemoveLastEmptyLines(strCode);
-            string prefixLocalString = StringUtils.IndentCode(strCode, 1, 4);
-            
-
-            txtLoopCode.Text = prefixLocalString;
+            txtLoopCode.Text = StringUtils.IndentCode(strCode, 1, 4);
         }
 
         private void BtnHelp_Click(object sender, EventArgs e)
