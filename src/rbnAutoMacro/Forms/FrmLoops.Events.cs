@@ -374,19 +374,19 @@ namespace rbnAutoMacro.Forms
             // -- Check - make sure each entry is an appropriate cell, etc
             if (ctrl.Name == "txtRange" | ctrl.Name == "cbxEndCell")
             {
-                var nIndex = (Enum_Loops) IndexOfLoop;
-                var s = ctrl.Text;
-                var bIsCorrectFormat = true;
+                var loopThrough = (Enum_Loops) IndexOfLoop;
+                var strText = ctrl.Text;
+                var bIsWrongFormat = true;
 
                 // An end entry that matches one of the dropdown's own items, compared
                 // case-insensitively, skips the format check and clears the warning.
                 if (ctrl.Name == "cbxEndCell")
                 {
-                    foreach (string ss in ((ComboBox) ctrl).Items)
+                    foreach (string strItem in ((ComboBox) ctrl).Items)
                     {
-                        if (ss.ToLower() == s.ToLower())
+                        if (strItem.ToLower() == strText.ToLower())
                         {
-                            bIsCorrectFormat = false;
+                            bIsWrongFormat = false;
                             break;
                         }
                     }
@@ -394,32 +394,32 @@ namespace rbnAutoMacro.Forms
 
                 // From here on, true means the entry failed its check and the warning is shown.
                 // Loop types other than cells, rows and columns leave it false.
-                if (bIsCorrectFormat)
+                if (bIsWrongFormat)
                 {
-                    switch (nIndex)
+                    switch (loopThrough)
                     {
                         case Enum_Loops.Cells:
 
-                            bIsCorrectFormat = !StringUtils.IsCell(s);
+                            bIsWrongFormat = !StringUtils.IsCell(strText);
                             lblWarning.Text = MultiLang.ml.ml_string(858, "Entry must be a cell"); // -- "Entry must be a cell";
 
                             break;
                         case Enum_Loops.Rows:
-                            bIsCorrectFormat = !StringUtils.IsRow(s);
+                            bIsWrongFormat = !StringUtils.IsRow(strText);
                             lblWarning.Text = MultiLang.ml.ml_string(859, "Entry must be a row"); // -- "Entry must be a row";
 
                             break;
                         case Enum_Loops.Columns:
-                            bIsCorrectFormat = !StringUtils.IsCol(s);
+                            bIsWrongFormat = !StringUtils.IsCol(strText);
                             lblWarning.Text = MultiLang.ml.ml_string(860, "Entry must be a column"); // -- "Entry must be a column";
 
                             break;
                     }
                 }
 
-                lblWarning.Visible = bIsCorrectFormat;
+                lblWarning.Visible = bIsWrongFormat;
                 // A failed entry is shown in red, and the code is regenerated anyway.
-                ctrl.ForeColor = bIsCorrectFormat ? Color.Red : Color.Black;
+                ctrl.ForeColor = bIsWrongFormat ? Color.Red : Color.Black;
             }
 
             GenerateCode();
@@ -751,15 +751,15 @@ namespace rbnAutoMacro.Forms
                     // The scope index follows Enum_NamedRange_Level: sheet, workbook, all.
                     switch (cbxSheet.SelectedIndex)
                     {
-                        case 0:
+                        case (int)Enum_NamedRange_Level.Sheet:
                             sCriteria1 = MultiLang.ml.ml_string(864, "Sheet-Level Named Ranges");
                             sCriteria1_En = "Sheet-Level Named Ranges";
                             break;
-                        case 1:
+                        case (int)Enum_NamedRange_Level.Workbook:
                             sCriteria1 = MultiLang.ml.ml_string(863, "Workbook-Level Named Ranges");
                             sCriteria1_En = "Workbook-Level Named Ranges";
                             break;
-                        case 2:
+                        case (int)Enum_NamedRange_Level.All:
                             sCriteria1 = MultiLang.ml.ml_string(843, "All Named Ranges");
                             sCriteria1_En = "All Named Ranges";
                             break;
