@@ -169,9 +169,9 @@ namespace rbnAutoMacro.Forms
                 // When the stored loop index is 5 and criteria index 3 is asked for, criteria
                 // index 2 is selected instead and the sheet box is moved to its second entry.
                 // Every other pair is passed straight through to the first criteria control.
-                if (_nIndexOfLoop == 5 && value == 3)
+                if (_nIndexOfLoop == (int)Enum_Loops.Shapes && value == (int)Enum_Criteria_Item_Shape.AllInWorkbook)
                 {
-                    loopCriteria1.CrtIndex = 2;
+                    loopCriteria1.CrtIndex = (int)Enum_Criteria_Item_Shape.AllOnActiveSheet;
                     cbxSheet.SelectedIndex = 1;
                 }
                 else
@@ -398,11 +398,11 @@ namespace rbnAutoMacro.Forms
             double dRatioHeight = ((double)gbxAction.Height / (double)nActGbxHeight);
             double dRatioWidth = ((double)gbxAction.Width / (double)nActGbxWidth);
 
-            tblActions.Height = Convert.ToInt32(Math.Round((double)(dRatioHeight * nActHeight)));
-            tblActions.Width = Convert.ToInt32(Math.Round((double)(dRatioWidth * nActWidth)));
-            loopAction1.Height = Convert.ToInt32(Math.Round((double)(dRatioHeight * 199)));
-            loopAction2.Height = Convert.ToInt32(Math.Round((double)(dRatioHeight * 199)));
-            loopAction3.Height = Convert.ToInt32(Math.Round((double)(dRatioHeight * 199)));
+            tblActions.Height = Convert.ToInt32(Math.Round(dRatioHeight * nActHeight));
+            tblActions.Width = Convert.ToInt32(Math.Round(dRatioWidth * nActWidth));
+            loopAction1.Height = Convert.ToInt32(Math.Round(dRatioHeight * 199));
+            loopAction2.Height = Convert.ToInt32(Math.Round(dRatioHeight * 199));
+            loopAction3.Height = Convert.ToInt32(Math.Round(dRatioHeight * 199));
 
             // The action controls receive the already scaled table size, so the scaling above must
             // run first.
@@ -655,11 +655,11 @@ namespace rbnAutoMacro.Forms
                     else if (StringUtils.IsCell(strRange))
                     {
                         txtRange.Text = strRange;
-                        int nTemp = int.Parse(strArray[1]);
+                        int nSelectedRow = int.Parse(strArray[1]);
                         // A single selected cell runs down its own column to the lower of the two
                         // rows. For example, B5 with last used cell D20 gives B20, and B30 with
                         // the same last used cell gives B30.
-                        cbxEndCell.Text = strArray[0] + (nEndRow > nTemp ? strRow : strArray[1]);
+                        cbxEndCell.Text = strArray[0] + (nEndRow > nSelectedRow ? strRow : strArray[1]);
                     }
                     else if (StringUtils.IsRows(strRange))
                     {
@@ -697,17 +697,17 @@ namespace rbnAutoMacro.Forms
 
                     if (StringUtils.IsRange(strRange))
                     {
-                        string[] temparray1 = StringUtils.SplitCell(strArray[0]);
-                        string[] temparray2 = StringUtils.SplitCell(strArray[1]);
-                        txtRange.Text = temparray1[1];
-                        cbxEndCell.Text = temparray2[1];
+                        string[] startParts = StringUtils.SplitCell(strArray[0]);
+                        string[] endParts = StringUtils.SplitCell(strArray[1]);
+                        txtRange.Text = startParts[1];
+                        cbxEndCell.Text = endParts[1];
                     }
                     else if (StringUtils.IsCell(strRange))
                     {
                         txtRange.Text = strArray[1];
-                        int nTemp = int.Parse(strArray[1]);
+                        int nSelectedRow = int.Parse(strArray[1]);
                         // The end row is the larger of the selected row and the last used row.
-                        cbxEndCell.Text = (nEndRow > nTemp ? strRow : strArray[1]);
+                        cbxEndCell.Text = (nEndRow > nSelectedRow ? strRow : strArray[1]);
                     }
                     else if (StringUtils.IsRows(strRange))
                     {
@@ -727,10 +727,10 @@ namespace rbnAutoMacro.Forms
 
                     if (StringUtils.IsRange(strRange))
                     {
-                        string[] temparray1 = StringUtils.SplitCell(strArray[0]);
-                        string[] temparray2 = StringUtils.SplitCell(strArray[1]);
-                        txtRange.Text = temparray1[0];
-                        cbxEndCell.Text = temparray2[0];
+                        string[] startParts = StringUtils.SplitCell(strArray[0]);
+                        string[] endParts = StringUtils.SplitCell(strArray[1]);
+                        txtRange.Text = startParts[0];
+                        cbxEndCell.Text = endParts[0];
                     }
                     else if (StringUtils.IsCell(strRange))
                     {
