@@ -96,16 +96,16 @@ namespace rbnAutoMacro.Forms
         /// </summary>
         public string GetSelection()
         {
-            string temp = "";
+            string selection = "";
             foreach (string itemChecked in lstSheet.SelectedItems)
             {
-                if (temp != "")
+                if (selection != "")
                 {
-                    temp += ",";
+                    selection += ",";
                 }
-                temp += itemChecked;
+                selection += itemChecked;
             }
-            return temp;
+            return selection;
         }
     }
 }
