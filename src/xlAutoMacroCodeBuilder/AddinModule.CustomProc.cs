@@ -33,16 +33,14 @@ namespace xlAutoMacroCodeBuilder
                 // The SelectBox registry values are rebuilt on every call, because the sheets they
                 // refer to may have changed.
                 dlgMsgboxBuilder.CreateRegValuesForSelectBox(); //创建新的注册表。不管之前是否创建， SelectBox都会重建，因为需要用的表可能会变化。
-                var frmType2 = (int)frmType;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", frmType2.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", ((int)frmType).ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strCode", "");
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strAction", MultiLang.ml.ml_string(770, "Create SelectBox"));
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultButtonName", string.Format(MultiLang.ml.ml_string(769, "Show SelectBox - {0}"), strInputType));
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultMacroName", string.Format(MultiLang.ml.ml_string(771, "ShowSelectBox_{0}"), strInputType));
-                var timeStampNow = DateTime.Now;
                 // TimeStamp is written after all the other values, so once it changes the rest of
                 // the request is already in place.
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", timeStampNow.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", DateTime.Now.ToString());
             }
         }
 

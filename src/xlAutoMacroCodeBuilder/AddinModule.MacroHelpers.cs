@@ -285,7 +285,7 @@ namespace xlAutoMacroCodeBuilder
                     // The macro name is qualified with the workbook name so that Run finds the
                     // procedure in this workbook and not in another open one.
                     var MacroName = string.Format("{0}!MacroOneTime", wbAct.Name);
-                    var run = ExcelApp.Application.Run(MacroName);
+                    ExcelApp.Application.Run(MacroName);
                 }
                 catch
                 {
@@ -337,8 +337,7 @@ namespace xlAutoMacroCodeBuilder
             rbnAutoMacro.Utils.RegEdit.SetValue2(rbnAutoMacro.Utils.RegEdit.RegPathName_RibtoAM_RunOneTime, "NeedMacroSaveSheet", bNeedMacroSaveSheet.ToString());
             rbnAutoMacro.Utils.RegEdit.SetValue2(rbnAutoMacro.Utils.RegEdit.RegPathName_RibtoAM_RunOneTime, "NeedMacroSaveWorkbook", bNeedMacroSaveWorkbook.ToString());
             rbnAutoMacro.Utils.RegEdit.SetValue2(rbnAutoMacro.Utils.RegEdit.RegPathName_RibtoAM_RunOneTime, "NeedMacroSendEmail", bNeedMacroSendEmail.ToString());
-            var t = System.DateTime.Now;
-            rbnAutoMacro.Utils.RegEdit.SetValue2(rbnAutoMacro.Utils.RegEdit.RegPathName_RibtoAM_RunOneTime, "TimeStamp", t.ToString());
+            rbnAutoMacro.Utils.RegEdit.SetValue2(rbnAutoMacro.Utils.RegEdit.RegPathName_RibtoAM_RunOneTime, "TimeStamp", System.DateTime.Now.ToString());
             return true;
         }
 
@@ -571,7 +570,7 @@ namespace xlAutoMacroCodeBuilder
                 continue;
             }
 
-            return iLine = 0;
+            return 0;
         }
 
         /// <summary>

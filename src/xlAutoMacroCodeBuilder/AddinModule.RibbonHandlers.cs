@@ -155,7 +155,7 @@ namespace xlAutoMacroCodeBuilder {
 
                     GetExcel_Stuff();
                     Excel.Sheets shts = null;
-                    shts = (Excel.Sheets)wbAct.Sheets;
+                    shts = wbAct.Sheets;
                     // Sheets is 1-based in COM, hence i + 1. Each sheet is released as soon as its
                     // name is read, so no reference to it stays alive after the loop.
                     for (int i = 0; i < shts.Count; i++)
@@ -407,7 +407,7 @@ namespace xlAutoMacroCodeBuilder {
             List<string> sshtNames = new List<string>();
             
             Excel.Sheets shts = null;
-            shts = (Excel.Sheets)wbAct.Sheets;
+            shts = wbAct.Sheets;
             // Names are stored in lower case because Excel sheet names are case-insensitive. The
             // new name is compared the same way below.
             for (int i = 1; i <= shts.Count; i++)

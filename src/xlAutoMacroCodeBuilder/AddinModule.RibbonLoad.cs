@@ -16,7 +16,7 @@ namespace xlAutoMacroCodeBuilder
     {
         private void LoadControls()
         {
-            Worksheet shtObj = (Worksheet)shtEmailSender;
+            Worksheet shtObj = shtEmailSender;
             // shps is a field, not a local, so AddShapeNew can add shapes to the same collection.
             // It is released at the end of this method, so it must not be used after LoadControls
             // returns.

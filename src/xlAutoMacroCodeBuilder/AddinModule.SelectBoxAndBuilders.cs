@@ -695,16 +695,14 @@ namespace xlAutoMacroCodeBuilder
                 // The form type is stored as the integer value of the enum, so the enum values
                 // must not be renumbered while older entries may still be read. TimeStamp is
                 // written after all other values.
-                int FormIntType = (int)type;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", FormIntType.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", ((int)type).ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strCode", strCode);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultButtonName", strDefaultButtonName);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultMacroName", strDefaultMacroName);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "NeedMacroSaveSheet", NeedMacroSaveSheet.ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "NeedMacroSaveWorkbook", NeedMacroSaveWorkbook.ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "NeedMacroSendEmail", NeedMacroSendEmail.ToString());
-                DateTime dt = DateTime.Now;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", dt.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", DateTime.Now.ToString());
             }
         }
 
@@ -743,14 +741,12 @@ namespace xlAutoMacroCodeBuilder
             {
                 // Only the code, action text and default names are handed over. The copy and paste
                 // locations and options are not written to the registry.
-                int FormIntType = (int)type;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", FormIntType.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", ((int)type).ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strCode", strCode);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strAction", CopyOrCut + " and Paste");
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultButtonName", strDefaultButtonName);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultMacroName", strDefaultMacroName);
-                DateTime dt = DateTime.Now;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", dt.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", DateTime.Now.ToString());
             }
         }
 
@@ -773,15 +769,13 @@ namespace xlAutoMacroCodeBuilder
             }
             else
             {
-                int FormIntType = (int)type;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", FormIntType.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", ((int)type).ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strCode", strCode);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strAction", MultiLang.ml.ml_string(767, "Create FileDialogBox"));
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultButtonName", MultiLang.ml.ml_string(765, "Show FileDialog"));
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultMacroName", MultiLang.ml.ml_string(766, "ShowFileDialog"));
 
-                DateTime dt = DateTime.Now;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", dt.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", DateTime.Now.ToString());
             }
         }
 
@@ -803,15 +797,13 @@ namespace xlAutoMacroCodeBuilder
             }
             else
             {
-                int FormIntType = (int)type;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", FormIntType.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "FormType", ((int)type).ToString());
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strCode", strCode);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strAction", MultiLang.ml.ml_string(768, "Process Files"));
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultButtonName", strMacroName);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "strDefaultMacroName", strMacroName);
 
-                DateTime dt = DateTime.Now;
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", dt.ToString());
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_Cus, "TimeStamp", DateTime.Now.ToString());
             }
         }
 

@@ -212,8 +212,8 @@ namespace xlAutoMacroCodeBuilder
                 wbAct = ExcelApp.ActiveWorkbook;
 
                 // Get VBOject and components
-                vbp = (Vbide.VBProject)wbAct.VBProject;
-                comps = (Vbide.VBComponents)vbp.VBComponents;
+                vbp = wbAct.VBProject;
+                comps = vbp.VBComponents;
 
                 // Get worksheet to insert the code; null when the active sheet is a chart sheet
                 wsAct = ExcelApp.ActiveSheet as Excel.Worksheet;
@@ -776,7 +776,7 @@ namespace xlAutoMacroCodeBuilder
                 {
                     wbs = ExcelApp.Workbooks;
                     wb = wbs[strObjectName];
-                    vbProject = (Vbide.VBProject)((dynamic)wb).VBProject;
+                    vbProject = wb.VBProject;
                     strCodeName = wb.CodeName;
                 }
                 else
