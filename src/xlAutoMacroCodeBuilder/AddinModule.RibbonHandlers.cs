@@ -540,7 +540,7 @@ namespace xlAutoMacroCodeBuilder {
                 return;
             }
 
-            MessageBoxClick(3, 0, false);
+            MessageBoxClick(3, (int)Enum_FileDialogBox_Type.OpenFiles, false);
         }
 
         private void SelectBox_OnClick(object sender, IRibbonControl control, bool pressed)

@@ -338,7 +338,7 @@ namespace xlAutoMacroCodeBuilder
             // user to replace.
             switch (nAction)
             {
-                case 1:
+                case (int)Enum_Actions_SelectNamedRange.GoToRange:
                     //Select Range RefersTo
                     strSelCode = "Application.Goto Reference:=lstItem.List(i)";
                     break;

@@ -767,11 +767,11 @@ namespace xlAutoMacroCodeBuilder
             try
             {
                 vbe = ExcelApp.VBE;
-                // evType values of 4 and above are workbook events, and values of 1 and below are
-                // range events. For workbook events strObjectName is a workbook name. Otherwise it
-                // is a sheet name in the active workbook.
-                bool bIsWorkbookEvent = (int)evType >= 4;
-                bool bIsRangeEvent = (int)evType <= 1;
+                // evType values from Workbook_Open on are workbook events, and values up to
+                // Cells_SelectionChange are range events. For workbook events strObjectName is a
+                // workbook name. Otherwise it is a sheet name in the active workbook.
+                bool bIsWorkbookEvent = evType >= Enum_Object_Event.Workbook_Open;
+                bool bIsRangeEvent = evType <= Enum_Object_Event.Cells_SelectionChange;
                 if (bIsWorkbookEvent)
                 {
                     wbs = ExcelApp.Workbooks;
