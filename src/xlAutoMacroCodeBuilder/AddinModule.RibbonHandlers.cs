@@ -149,9 +149,9 @@ namespace xlAutoMacroCodeBuilder {
                 {
                     // The two fixed entries stay first, so the workbook's real sheet names follow
                     // them in tab order.
-                    List<string> sshtNames = new List<string>();
-                    sshtNames.Add("ActiveSheet");
-                    sshtNames.Add("All Sheets In Workbook");
+                    List<string> lstSheetNames = new List<string>();
+                    lstSheetNames.Add("ActiveSheet");
+                    lstSheetNames.Add("All Sheets In Workbook");
 
                     GetExcel_Stuff();
                     Excel.Sheets shts = null;
@@ -161,10 +161,10 @@ namespace xlAutoMacroCodeBuilder {
                     for (int i = 0; i < shts.Count; i++)
                     {
                         // Chart sheets are left out: only worksheets are listed.
-                        Excel.Worksheet shtt = shts.get_Item(i + 1) as Excel.Worksheet;
-                        if (shtt == null) continue;
-                        sshtNames.Add(shtt.Name);
-                        if (shtt != null) { Marshal.ReleaseComObject(shtt); shtt = null; }
+                        Excel.Worksheet sht = shts.get_Item(i + 1) as Excel.Worksheet;
+                        if (sht == null) continue;
+                        lstSheetNames.Add(sht.Name);
+                        if (sht != null) { Marshal.ReleaseComObject(sht); sht = null; }
                     }
                     if (shts != null) { Marshal.ReleaseComObject(shts); shts = null; }
                     // The Excel references taken by GetExcel_Stuff are released before the dialog
@@ -179,7 +179,7 @@ namespace xlAutoMacroCodeBuilder {
                         // overwrite any state left from an earlier click.
                         dlgLoop = new FrmLoops(this);
                     }
-                    dlgLoop.Sheets = sshtNames;
+                    dlgLoop.Sheets = lstSheetNames;
 
                     // Init Actions & Criteria Selected Values
                     int nLoopIndex = 0, nActIndex = 0, nCrtIndex = 0;
@@ -231,10 +231,10 @@ namespace xlAutoMacroCodeBuilder {
                     if (strAry.Length > 3 && strAry[3] == "selectonce")
                     {
                         // show sheet selection dialog and obtain selection
-                        var f = new FrmSelectSheets(this);
-                        if (f.ShowDialog() == DialogResult.OK)
+                        var frmSelectSheets = new FrmSelectSheets(this);
+                        if (frmSelectSheets.ShowDialog() == DialogResult.OK)
                         {
-                            strValue = f.GetSelection();
+                            strValue = frmSelectSheets.GetSelection();
                         }
                     }
 
@@ -404,7 +404,7 @@ namespace xlAutoMacroCodeBuilder {
                 return;
             }
             // collect the existing sheet names
-            List<string> sshtNames = new List<string>();
+            List<string> lstSheetNames = new List<string>();
             
             Excel.Sheets shts = null;
             shts = wbAct.Sheets;
@@ -413,9 +413,9 @@ namespace xlAutoMacroCodeBuilder {
             for (int i = 1; i <= shts.Count; i++)
             {
                 // Chart sheets' names are taken too, as a new sheet's name must differ from them.
-                dynamic shtt = shts.get_Item(i);
-                sshtNames.Add(shtt.Name.ToLower());
-                if (shtt != null) Marshal.ReleaseComObject(shtt);
+                dynamic sht = shts.get_Item(i);
+                lstSheetNames.Add(sht.Name.ToLower());
+                if (sht != null) Marshal.ReleaseComObject(sht);
             }
 
             // add new worksheet
@@ -423,7 +423,7 @@ namespace xlAutoMacroCodeBuilder {
             if (shts != null) Marshal.ReleaseComObject(shts);
 
             string strShtName = MultiLang.ml.ml_string(665, "Email Sender");
-            string sshtNameFinalName = "";
+            string strNewSheetName = "";
 
             // The loop stops at the first free name. For example, if "Email Sender" and "Email
             // Sender (2)" both exist, it tries i = 2, then 3, and stops at "Email Sender (3)". It
@@ -432,21 +432,21 @@ namespace xlAutoMacroCodeBuilder {
             {
                 if (i == 1)
                 {
-                    sshtNameFinalName = strShtName;
+                    strNewSheetName = strShtName;
                 }
                 else
                 {
-                    sshtNameFinalName = $"{strShtName} ({i})";
+                    strNewSheetName = $"{strShtName} ({i})";
                 }
 
-                if (!sshtNames.Contains(sshtNameFinalName.ToLower()))
+                if (!lstSheetNames.Contains(strNewSheetName.ToLower()))
                 {
                     break;
                 }
             }
 
-            shtEmailSender.Name = sshtNameFinalName;
-            sshtNames.Clear();
+            shtEmailSender.Name = strNewSheetName;
+            lstSheetNames.Clear();
 
             // turn off screen updating. Allows us to turn it back on later.
             bool bScreenUpdateValue = ExcelApp.ScreenUpdating;
@@ -473,7 +473,7 @@ namespace xlAutoMacroCodeBuilder {
             if (!testVBE_ProgAccess())
             {
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_EmailSender, "TimeStamp", DateTime.Now.ToString());
-                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_EmailSender, "shtName", sshtNameFinalName);
+                RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_EmailSender, "shtName", strNewSheetName);
                 RegEdit.SetValue2(RegEdit.RegPathName_RibtoAM_EmailSender, "bScreenUpdating", bScreenUpdateValue.ToString());
             }
             else // Add Stuff to this SHT
@@ -507,9 +507,9 @@ namespace xlAutoMacroCodeBuilder {
                 // An empty CodeName would make this prefix invalid, so the step is skipped.
                 if (codeNameT != "")
                 {
-                    for (int file_count = 1; file_count <= shps.Count; file_count++)
+                    for (int nCounter = 1; nCounter <= shps.Count; nCounter++)
                     {
-                        Excel.Shape shpT = shps.Item(file_count);
+                        Excel.Shape shpT = shps.Item(nCounter);
                         string strOld = shpT.OnAction;
                         // Shapes with no macro assigned are left untouched.
                         if (strOld != "")

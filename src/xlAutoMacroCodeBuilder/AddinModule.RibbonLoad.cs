@@ -525,14 +525,14 @@ namespace xlAutoMacroCodeBuilder
             }
             else if (nodeName == "folder")
             {
-                XmlAttribute nodeName1 = node.Attributes[attrName];
-                if (nodeName1 != null)
+                XmlAttribute captionAttr = node.Attributes[attrName];
+                if (captionAttr != null)
                 {
                     // A folder expects ctrl to be a ribbon group. The "id" attribute is read
                     // without a null check, so every folder with a caption must have an id.
                     ADXRibbonGroup adxRibbonGroup = ctrl.AsRibbonGroup;
                     ADXRibbonMenu adxRibbonMenu = new ADXRibbonMenu(GetContainer());
-                    string menuText = nodeName1.Value;
+                    string menuText = captionAttr.Value;
                     adxRibbonMenu.Caption = menuText;
                     adxRibbonMenu.Size = ADXRibbonXControlSize.RibbonXControlSizeLarge;
                     adxRibbonMenu.Visible = true;
@@ -559,14 +559,14 @@ namespace xlAutoMacroCodeBuilder
             }
             else if (nodeName == "subfolder")
             {
-                XmlAttribute nodeName2 = node.Attributes[attrName];
-                if (nodeName2 != null)
+                XmlAttribute captionAttr = node.Attributes[attrName];
+                if (captionAttr != null)
                 {
                     // A subfolder expects ctrl to be a menu, either a folder or another subfolder,
                     // so subfolders can be nested to any depth.
                     ADXRibbonMenu adxRibbonMenu = ctrl.AsRibbonMenu;
                     ADXRibbonMenu menu = new ADXRibbonMenu(GetContainer());
-                    string menuText = nodeName2.Value;
+                    string menuText = captionAttr.Value;
                     menu.Caption = menuText;
                     XmlAttribute idAttr = node.Attributes["id"];
                     menu.Description = idAttr.Value;
@@ -589,13 +589,13 @@ namespace xlAutoMacroCodeBuilder
             }
             else if (nodeName == "code")
             {
-                XmlAttribute nodeName3 = node.Attributes[attrName];
-                if (nodeName3 != null)
+                XmlAttribute captionAttr = node.Attributes[attrName];
+                if (captionAttr != null)
                 {
                     XmlAttribute idAttr = node.Attributes["id"];
                     if (idAttr != null)
                     {
-                        ADXRibbonMenu ctrl1 = ctrl.AsRibbonMenu;
+                        ADXRibbonMenu adxRibbonMenu = ctrl.AsRibbonMenu;
                         // Only whether "begingroup" is present matters, not its value. The
                         // separator is added before the button, so it appears above it in the
                         // menu.
@@ -606,11 +606,11 @@ namespace xlAutoMacroCodeBuilder
                             // Button ids are 1-based because the count is read after the add.
                             separator.Id = "separator_" + _lstMenuSeparator.Count.ToString();
                             _lstMenuSeparator.Add(separator);
-                            ctrl1.Controls.Add(separator);
+                            adxRibbonMenu.Controls.Add(separator);
                         }
 
                         ADXRibbonButton button = new ADXRibbonButton(GetContainer());
-                        string menuText = nodeName3.Value;
+                        string menuText = captionAttr.Value;
                         button.Caption = menuText;
                         // The click handler is shared by every custom button, which tells them
                         // apart by Tag2 holding the id from the XML.
@@ -626,7 +626,7 @@ namespace xlAutoMacroCodeBuilder
                         {
                             button.ImageMso = imagemso.Value;
                         }
-                        ctrl1.Controls.Add(button);
+                        adxRibbonMenu.Controls.Add(button);
                     }
                 }
             }

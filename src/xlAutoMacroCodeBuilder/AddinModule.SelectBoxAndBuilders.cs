@@ -143,18 +143,18 @@ namespace xlAutoMacroCodeBuilder
             strValues = StringUtils.RemoveLineBreaks(strValues);
 
             string[] strArray = StringUtils.SplitByComma(strValues);
-            string tmpS = "";
+            string strQuotedValues = "";
             // Joins the items into a quoted, comma-separated VBA literal list. For example, a, b
             // becomes "a", "b" (quoted by PutQuote). An empty input still gives whatever
             // SplitByComma returns for "".
             foreach (string s in strArray)
             {
-                if (tmpS != "")
-                    tmpS = tmpS + ", ";
-                tmpS = tmpS + StringUtils.PutQuote(s);
+                if (strQuotedValues != "")
+                    strQuotedValues = strQuotedValues + ", ";
+                strQuotedValues = strQuotedValues + StringUtils.PutQuote(s);
             }
 
-            string strVBCode = String.Format(xlAutoMacroCodeBuilder.Properties.Resources.SelectBox_Code_CommaSeparatedList, tmpS, strDefault);
+            string strVBCode = String.Format(xlAutoMacroCodeBuilder.Properties.Resources.SelectBox_Code_CommaSeparatedList, strQuotedValues, strDefault);
 
             codeMod.AddFromString(strVBCode);    //add code
 

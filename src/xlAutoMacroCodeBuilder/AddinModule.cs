@@ -945,14 +945,14 @@ namespace xlAutoMacroCodeBuilder
         }
 
         /// <summary>
-        /// Built once from WorkbookEvents2 and sorted alphabetically; later calls return the same
+        /// Built once from WorkbookEvents and sorted alphabetically; later calls return the same
         /// cached list.
         /// </summary>
         public List<string> GetWorkbookEvents()
         {
             if (_lstWorkbookEvent.Count == 0)
             {
-                string[] lst = StringUtils.GetLines(WorkbookEvents2);
+                string[] lst = StringUtils.GetLines(WorkbookEvents);
                 foreach(string strWkEvent in lst)
                 {
                     _lstWorkbookEvent.Add(strWkEvent);
@@ -965,7 +965,7 @@ namespace xlAutoMacroCodeBuilder
         /// <summary>
         /// One event signature per line; GetWorkbookEvents splits this text on the line breaks.
         /// </summary>
-        private const string WorkbookEvents2 = 
+        private const string WorkbookEvents = 
             "Open()\r\n" +
             "Activate()\r\n" +
             "Deactivate()\r\n" +
