@@ -16,8 +16,8 @@ namespace xlAutoMacroCodeBuilder
         }
 
         /// <summary>
-        /// The image of an OLE picture. A picture that is no COM object (the Excel stand-in's) has
-        /// no image to convert: it gives a blank 16x16 bitmap.
+        /// The image of an OLE picture. A picture that is no COM object has no image to convert: it
+        /// gives a blank 16x16 bitmap.
         /// </summary>
         public static Image Convert(IPictureDisp picture)
         {
