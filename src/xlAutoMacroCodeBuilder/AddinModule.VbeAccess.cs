@@ -212,8 +212,8 @@ namespace xlAutoMacroCodeBuilder
                 wbAct = ExcelApp.ActiveWorkbook;
 
                 // Get VBOject and components
-                vbp = (Vbide.VBProject)wbAct.VBProject;
-                comps = (Vbide.VBComponents)vbp.VBComponents;
+                vbp = wbAct.VBProject;
+                comps = vbp.VBComponents;
 
                 // Get worksheet to insert the code; null when the active sheet is a chart sheet
                 wsAct = ExcelApp.ActiveSheet as Excel.Worksheet;
@@ -767,16 +767,16 @@ namespace xlAutoMacroCodeBuilder
             try
             {
                 vbe = ExcelApp.VBE;
-                // evType values of 4 and above are workbook events, and values of 1 and below are
-                // range events. For workbook events strObjectName is a workbook name. Otherwise it
-                // is a sheet name in the active workbook.
-                bool bIsWorkbookEvent = (int)evType >= 4;
-                bool bIsRangeEvent = (int)evType <= 1;
+                // evType values from Workbook_Open on are workbook events, and values up to
+                // Cells_SelectionChange are range events. For workbook events strObjectName is a
+                // workbook name. Otherwise it is a sheet name in the active workbook.
+                bool bIsWorkbookEvent = evType >= Enum_Object_Event.Workbook_Open;
+                bool bIsRangeEvent = evType <= Enum_Object_Event.Cells_SelectionChange;
                 if (bIsWorkbookEvent)
                 {
                     wbs = ExcelApp.Workbooks;
                     wb = wbs[strObjectName];
-                    vbProject = (Vbide.VBProject)((dynamic)wb).VBProject;
+                    vbProject = wb.VBProject;
                     strCodeName = wb.CodeName;
                 }
                 else
