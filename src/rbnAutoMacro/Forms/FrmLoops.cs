@@ -697,10 +697,10 @@ namespace rbnAutoMacro.Forms
 
                     if (StringUtils.IsRange(strRange))
                     {
-                        string[] startParts = StringUtils.SplitCell(strArray[0]);
-                        string[] endParts = StringUtils.SplitCell(strArray[1]);
-                        txtRange.Text = startParts[1];
-                        cbxEndCell.Text = endParts[1];
+                        string[] strStartParts = StringUtils.SplitCell(strArray[0]);
+                        string[] strEndParts = StringUtils.SplitCell(strArray[1]);
+                        txtRange.Text = strStartParts[1];
+                        cbxEndCell.Text = strEndParts[1];
                     }
                     else if (StringUtils.IsCell(strRange))
                     {
@@ -727,10 +727,10 @@ namespace rbnAutoMacro.Forms
 
                     if (StringUtils.IsRange(strRange))
                     {
-                        string[] startParts = StringUtils.SplitCell(strArray[0]);
-                        string[] endParts = StringUtils.SplitCell(strArray[1]);
-                        txtRange.Text = startParts[0];
-                        cbxEndCell.Text = endParts[0];
+                        string[] strStartParts = StringUtils.SplitCell(strArray[0]);
+                        string[] strEndParts = StringUtils.SplitCell(strArray[1]);
+                        txtRange.Text = strStartParts[0];
+                        cbxEndCell.Text = strEndParts[0];
                     }
                     else if (StringUtils.IsCell(strRange))
                     {

@@ -96,16 +96,16 @@ namespace rbnAutoMacro.Forms
         /// </summary>
         public string GetSelection()
         {
-            string selection = "";
+            string strSelection = "";
             foreach (string itemChecked in lstSheet.SelectedItems)
             {
-                if (selection != "")
+                if (strSelection != "")
                 {
-                    selection += ",";
+                    strSelection += ",";
                 }
-                selection += itemChecked;
+                strSelection += itemChecked;
             }
-            return selection;
+            return strSelection;
         }
     }
 }
