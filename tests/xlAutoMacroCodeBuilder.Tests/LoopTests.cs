@@ -328,6 +328,17 @@ namespace xlAutoMacroCodeBuilder.Tests
             Assert.DoesNotContain(".Height =", loops.GeneratedCode);
         }
 
+        [Fact]
+        public void StyleActionAfterAnotherActionLaysOutItsStyleList()
+        {
+            TestHost.NewWorkbook();
+            var loops = OpenLoops("lp-cells-highlight-value");
+            var action = Field<LoopAction>(loops, "loopAction1");
+            action.ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_Cell.DoNothing;
+            action.ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_Cell.Style;
+            Assert.Contains("Cell.Style = \"Normal\"", loops.GeneratedCode);
+        }
+
         [Theory]
         [InlineData((int)rbnAutoMacro.Utils.Enum_Comparison_Name.DoesNotEqual, "(ws.Name <> \"Jan\" And ws.Name <> \"Feb\")")]
         [InlineData((int)rbnAutoMacro.Utils.Enum_Comparison_Name.Equals, "(ws.Name = \"Jan\" Or ws.Name = \"Feb\")")]

@@ -472,7 +472,7 @@ namespace rbnAutoMacro.UserCtrl
                                 this.cbxStyle.Items.Clear();
                                 this.cbxStyle.Items.AddRange(styles.ToArray());
                                 this.cbxStyle.Text = MultiLang.ml.ml_string(894, "Normal");
-                                this.cbxStyle.DropDownWidth = this.cbxStyle.Width;
+                                if (this.cbxStyle.Width > 0) this.cbxStyle.DropDownWidth = this.cbxStyle.Width;
                             }
                             break;
                         default:
