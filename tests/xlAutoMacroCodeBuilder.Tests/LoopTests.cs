@@ -337,6 +337,7 @@ namespace xlAutoMacroCodeBuilder.Tests
             action.ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_Cell.DoNothing;
             action.ActIndex = (int)rbnAutoMacro.Utils.Enum_Actions_Cell.Style;
             Assert.Contains("Cell.Style = \"Normal\"", loops.GeneratedCode);
+            Assert.True(Field<ComboBox>(action, "cbxStyle").Width > 0);
         }
 
         [Theory]

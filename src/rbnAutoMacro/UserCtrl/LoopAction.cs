@@ -854,7 +854,7 @@ namespace rbnAutoMacro.UserCtrl
                     this.tblMain.ColumnStyles[CI_Color].Width = 60;
                     this.cpColor.Height = this.cbxActions.Height;
                 }
-                else if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Highlight)
+                else if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Style)
                 {
                     this.tblMain.ColumnStyles[CI_Style].SizeType = SizeType.Percent;
                     this.tblMain.ColumnStyles[CI_Style].Width = 60;
